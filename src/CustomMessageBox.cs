@@ -614,7 +614,7 @@ public class LabelEx : Label
         if (Parent == null) 
             return;
 
-        Rectangle rect = new Rectangle(Left, Top, Width, Height);
+        Rectangle rect = new Rectangle(0, 0, Width, Height);
 
         // NoWrap means lines break only at the line breaks inside Text, such as those made from
         // backslash-n in the dialog.

@@ -1,6 +1,5 @@
 using System;
 using 防盗编程器;
-using Mod;
 
 namespace 联网
 {

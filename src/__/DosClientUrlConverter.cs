@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using com.smartdevices.dos.http.bean;
-using com.smartdevices.dos.http.url;
 using log4net;
 
 
@@ -243,7 +242,7 @@ namespace 联网
                 int kvsLength = kvs == null ? -1 : kvs.Length;
                 for (int i = 0; i < kvsLength; i++)
                 {
-                    string[] kv = kvs[i].Split(',');
+                    string[] kv = kvs[i].Split('=');
                     int kvLen = kv.Length;
                     string k = kv[0];
                     string v = kvLen >= 2 ? kv[1].Trim() : "";
@@ -552,16 +551,11 @@ namespace 联网
                     path = PathUtil.toWebPath(prefix + "/" + path);
                 }
             }
-            if (!path.StartsWith("/"))
+            if (!isFullUrl && !path.StartsWith("/"))
             {
                 path = "/" + path;
             }
             urlSB.Append(path);
-            if (!diagnosticOnlineUrlPath.StartsWith("/"))
-            {
-                diagnosticOnlineUrlPath = "/" + diagnosticOnlineUrlPath;
-            }
-            urlSB.Append(diagnosticOnlineUrlPath);
             StringBuilder urlQuerySB = new StringBuilder(500);
             /* 先添加自定义的参数 */
             int pathParametersSize = pathParameters == null ? -1 : pathParameters.Count;

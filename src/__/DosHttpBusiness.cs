@@ -50,7 +50,7 @@ namespace 联网
             else if (jsonAndSearchHistoryTxt.StartsWith("[") && jsonAndSearchHistoryTxt.EndsWith("]"))
             {
                 jsonAndSearchHistoryTxt = 
-                    jsonAndSearchHistoryTxt.Substring(1,jsonAndSearchHistoryTxt.Length-1).Trim();
+                    jsonAndSearchHistoryTxt.Substring(1,jsonAndSearchHistoryTxt.Length-2).Trim();
 
                 if (jsonAndSearchHistoryTxt.StartsWith("{") && jsonAndSearchHistoryTxt.EndsWith("}"))
                 {//json对象在这里 。
@@ -59,10 +59,10 @@ namespace 联网
                     dynamic jsonArr = JsonConvert.DeserializeObject(dosHttpRequestBufferStr);
                     foreach (dynamic itemJob in jsonArr.Children())
                     {
-                        // Elements without a value are skipped rather than stopping the loop.
-                        if (itemJob.Value != null)
+                        // Null elements are skipped rather than stopping the loop.
+                        if (itemJob != null)
                         {
-                            DosHttpRequest dosHttpRequest = ToDosHttpRequestCore((string)itemJob.Value);
+                            DosHttpRequest dosHttpRequest = ToDosHttpRequestCore(itemJob.ToString());
                             if (dosHttpRequest != null)
                             {
                                 dosHttpRequestList.Add(dosHttpRequest);
@@ -142,42 +142,42 @@ namespace 联网
                     else if ("serviceCode".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //字符串 ，配置项。非空
-                        dosHttpRequest.setServiceCode(item.Value);
+                        dosHttpRequest.setServiceCode((string)item.Value);
                     }
                     else if ("bizCode".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //字符串 ，配置项。默认空
-                        dosHttpRequest.setBizCode(item.Value);
+                        dosHttpRequest.setBizCode((string)item.Value);
                     }
                     else if ("serviceVersion".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //字符串 ，配置项。默认空
-                        dosHttpRequest.setServiceVersion(item.Value);
+                        dosHttpRequest.setServiceVersion((string)item.Value);
                     }
                     else if ("urlRelatviePath".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //字符串 ，配置项。非空
-                        dosHttpRequest.setUrlRelatviePath(item.Value);
+                        dosHttpRequest.setUrlRelatviePath((string)item.Value);
                     }
                     else if ("diagnosticSoftCodes".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //字符串 ，配置项。默认空
-                        dosHttpRequest.setDiagnosticSoftCodes(item.Value);
+                        dosHttpRequest.setDiagnosticSoftCodes((string)item.Value);
                     }
                     else if ("diagnosticSoftVersions".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //字符串 ，配置项。默认空
-                        dosHttpRequest.setDiagnosticSoftVersions(item.Value);
+                        dosHttpRequest.setDiagnosticSoftVersions((string)item.Value);
                     }
                     else if ("vin".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //字符串 ，配置项。默认空
-                        dosHttpRequest.setVin(item.Value);
+                        dosHttpRequest.setVin((string)item.Value);
                     }
                     else if ("timestamp".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //字符串 ，配置项。默认空
-                        dosHttpRequest.setTimestamp(item.Value);
+                        dosHttpRequest.setTimestamp((string)item.Value);
                     }
                     else if ("config".Equals(name, StringComparison.OrdinalIgnoreCase) || "c".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
@@ -185,56 +185,51 @@ namespace 联网
                     else if ("urlParameter".Equals(name, StringComparison.OrdinalIgnoreCase) || "u".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //2个东西 ，配置项。
-                        String[] configArr = item.Split(ITEM_INNER_SPLIT); //key value 
+                        foreach (dynamic configArr in item.Value) //key value 
                         // Each URL parameter is added as a new pair. Repeated keys are kept as
                         // separate entries, and key and value are URL-decoded first.
-                        dosHttpRequest.getUrlParameters().Add(new KeyValuePair<string,string>(StrUtil.urlDecoder(configArr[1]), StrUtil.urlDecoder(configArr[2])));
+                        dosHttpRequest.getUrlParameters().Add(new KeyValuePair<string,string>(StrUtil.urlDecoder((string)configArr.Name), StrUtil.urlDecoder((string)configArr.Value)));
                     }
                     else if ("header".Equals(name, StringComparison.OrdinalIgnoreCase) || "h".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //2个东西 ，配置项。
-                        String[] configArr = item.Split(ITEM_INNER_SPLIT); //key value 
-
-                        // Headers map one decoded name to a list of values. The list is created
-                        // the first time a name is seen.
-                        Dictionary<string, List<string>> headers = dosHttpRequest.getHeaders();
-                        List<string> valueList;
-                        headers.TryGetValue(StrUtil.urlDecoder(configArr[1]), out valueList);
-                        if (valueList == null)
+                        foreach (dynamic configArr in item.Value) //key values
+                        foreach (string value in configArr.Value)
                         {
-                            valueList = new List<string>();
-                            headers.Add(StrUtil.urlDecoder(configArr[1]), valueList);
-                        }
+                            // Headers map one decoded name to a list of values. The list is created
+                            // the first time a name is seen.
+                            Dictionary<string, List<string>> headers = dosHttpRequest.getHeaders();
+                            List<string> valueList;
+                            headers.TryGetValue(StrUtil.urlDecoder((string)configArr.Name), out valueList);
+                            if (valueList == null)
+                            {
+                                valueList = new List<string>();
+                                headers.Add(StrUtil.urlDecoder((string)configArr.Name), valueList);
+                            }
 
-                        String headerValue = StrUtil.urlDecoder(configArr[2]);
-                        // A value already present for that header is not added again, so sending
-                        // the same header twice keeps one copy.
-                        if (!valueList.Contains(headerValue))
-                        {
-                            valueList.Add(headerValue);
+                            String headerValue = StrUtil.urlDecoder(value);
+                            // A value already present for that header is not added again, so sending
+                            // the same header twice keeps one copy.
+                            if (!valueList.Contains(headerValue))
+                            {
+                                valueList.Add(headerValue);
+                            }
                         }
                     }
                     else if ("connectTimeout".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
-                        //2个东西 ，配置项。
-                        String[] configArr = item.Split(ITEM_INNER_SPLIT); //key value 
                         //数字 ，配置项。
-                        dosHttpRequest.setConnectTimeout(Convert.ToInt32(configArr[1], 10));
+                        dosHttpRequest.setConnectTimeout(Convert.ToInt32((string)item.Value, 10));
                     }
                     else if ("readTimeout".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
-                        //2个东西 ，配置项。
-                        String[] configArr = item.Split(ITEM_INNER_SPLIT); //key value 
                         //数字 ，配置项。
-                        dosHttpRequest.setReadTimeout(Convert.ToInt32(configArr[1], 10));
+                        dosHttpRequest.setReadTimeout(Convert.ToInt32((string)item.Value, 10));
                     }
                     else if ("requestType".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
-                        //2个东西 ，配置项。
-                        String[] configArr = item.Split(ITEM_INNER_SPLIT); //key value 
-
                         //字符串 ，配置项。默认空
-                        dosHttpRequest.setRequestType(StrUtil.trim(configArr[1]));
+                        dosHttpRequest.setRequestType(StrUtil.trim((string)item.Value));
                     }
                     else if ("form".Equals(name, StringComparison.OrdinalIgnoreCase) || "f".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
@@ -324,12 +319,12 @@ namespace 联网
                     {
                         //4个东西
                         //字符串 ，配置项。
-                        dosHttpRequest.setExpectReturnType(item.Value);
+                        dosHttpRequest.setExpectReturnType((string)item.Value);
                         // When the expected return type is the FILE type, the same value is also
                         // stored as the return file path.
                         if (HttpReturnTypeEnum.FILE.getHttpReturnType().Equals(dosHttpRequest.getExpectReturnType(), StringComparison.OrdinalIgnoreCase))
                         {
-                            dosHttpRequest.setReturnFilePath(item.Value);
+                            dosHttpRequest.setReturnFilePath((string)item.Value);
                         }
                     }
                 }
@@ -453,10 +448,11 @@ namespace 联网
                     }
 
                     JObject requestBodyJsobObj = new JObject();
-                    requestBodyJsobObj["requestBodyType"] = (string)value; 
-                    // The body object is stored under the body's own name, which the parser sets
-                    // to "requestBody".
-                    jsonObj[name] = requestBodyJsobObj;
+                    requestBodyJsobObj["type"] = type;
+                    requestBodyJsobObj["value"] = (string)value;
+                    // The body object, in a one-element array as the parser reads it, is stored
+                    // under the body's own name, which the parser sets to "requestBody".
+                    jsonObj[name] = new JArray(requestBodyJsobObj);
                 }
             }
 
@@ -637,8 +633,7 @@ namespace 联网
         }
 
         /// <summary>
-        /// String values are parsed as int, so a string outside int range keeps the default, while
-        /// a JSON number of the same size is read in full.
+        /// Accepts a JSON integer or a numeric string, read in full as a long.
         /// </summary>
         public static long GetLongValue(JObject jsonObject, string name, long defaultValue)
         {
@@ -664,7 +659,7 @@ namespace 联网
                     {
                         try
                         {
-                            result = Convert.ToInt32((string)valObj);
+                            result = Convert.ToInt64((string)valObj);
                         }
                         catch
                         {

@@ -185,8 +185,7 @@ namespace 联网
 			{
 				return "";
 			}
-			get(urlNameValueMap, key);
-			return "";
+			return get(urlNameValueMap, key);
 		}
 
 		public static string getSignRaw(Dictionary<string, Object> urlNameValueMap)
@@ -292,7 +291,7 @@ namespace 联网
 			{
 				s += "0";
 			}
-			return s;
+			return ByteAndHexUtil.hexsToAsciiChars(s);
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using LOG;
 
 namespace 联网
 {

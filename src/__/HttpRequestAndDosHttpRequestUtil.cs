@@ -114,8 +114,7 @@ namespace 联网 {
 
             //URL
             if ("restful".Equals(urlType, StringComparison.OrdinalIgnoreCase)) {
-                // The timestamp string must parse as a long here, while the traditional branch
-                // below parses it as an Int32, so very large values fail only there.
+                // The timestamp string must parse as a long here and in the traditional branch below.
                 long timestamp = Convert.ToInt64(dosHttpRequest.getTimestamp());
 
                 url = DosClientUrlConverter.getRestfulUrl(useSignatureUrl ? signKey : null, protocolDomainPort, dign, dosHttpRequest.getServiceCode(), dosHttpRequest.getBizCode(), dosHttpRequest.getServiceVersion(), vciSn, accessId, apkCode, apkVersion, dscs, dsvs, vin, timestamp, urlParameters);
@@ -153,7 +152,7 @@ namespace 联网 {
                     urlSub.Append(dosHttpRequestUrlRelatviePath);
                     string urlRelatviePathAfter = PathUtil.toWebPath(urlSub.ToString());
 
-                    url = DosClientUrlConverter.getTraditionalUrl(useSignatureUrl ? signKey : null, protocolDomainPort, dosHttpRequest.getServiceCode(), dosHttpRequest.getBizCode(), dosHttpRequest.getServiceVersion(), urlRelatviePathAfter, vciSn, accessId, apkCode, apkVersion, dscs, dsvs, vin, Convert.ToInt32(dosHttpRequest.getTimestamp()), urlParameters, reqid);
+                    url = DosClientUrlConverter.getTraditionalUrl(useSignatureUrl ? signKey : null, protocolDomainPort, dosHttpRequest.getServiceCode(), dosHttpRequest.getBizCode(), dosHttpRequest.getServiceVersion(), urlRelatviePathAfter, vciSn, accessId, apkCode, apkVersion, dscs, dsvs, vin, Convert.ToInt64(dosHttpRequest.getTimestamp()), urlParameters, reqid);
 
                 }
             }

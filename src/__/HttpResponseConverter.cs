@@ -19,7 +19,7 @@ namespace 联网 {
             String returnType = httpResponse.getReturnType();
             int returnCodeInt = HttpReturnCodeUtil.OK.getReturnCode();
 
-            if (StrUtil.isBlankOrNullStr(httpResponse.getFlatResponseHeaderValue("code"))) {
+            if (!StrUtil.isBlankOrNullStr(httpResponse.getFlatResponseHeaderValue("code"))) {
                 returnCodeInt = Convert.ToInt32((httpResponse.getFlatResponseHeaderValue("code") != null ? httpResponse.getFlatResponseHeaderValue("code") : "" + HttpReturnCodeUtil.OK.getReturnCode()), 10);
             }
             // Success needs a 2xx status and an OK return code; anything else goes to the error

@@ -1118,14 +1118,10 @@ namespace 联网
                         {
                             // Numbers, true, false and null end at the next comma or closing brace
                             // and keep their raw text, such as "null".
-                            valSp = jsonStr.IndexOf(',', valSt + 1);
+                            valSp = jsonStr.IndexOfAny(new char[] { ',', '}' }, valSt + 1);
                             if (valSp <= -1)
                             {
-                                valSp = jsonStr.IndexOf('}', valSt + 1);
-                                if (valSp <= -1)
-                                {
-                                    break;
-                                }
+                                break;
                             }
                             value = jsonStr.Substring(valSt + 1, valSp - valSt - 1).Trim();
                         }

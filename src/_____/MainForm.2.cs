@@ -12,7 +12,6 @@ using log4netTest;
 using 联网;
 using Newtonsoft.Json.Linq;
 using System.Data;
-using 防盗编程器.BoxConfig;
 using 防盗编程器.dos;
 
 #endregion

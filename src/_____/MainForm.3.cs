@@ -1,12 +1,7 @@
-using 代码集;
 using System;
 using System.Windows.Forms;
 using System.Media;
 
-using 串口;
-using 字节数组;
-using 窗口进度条;
-using 数值类型转换;
 
 using 联网;
 

@@ -9,7 +9,6 @@ using Newtonsoft.Json.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
 using log4netTest;
-using 防盗编程器.AssemblyAttribute;
 
 namespace 防盗编程器
 {
@@ -190,7 +189,7 @@ namespace 防盗编程器
                             }
                         }
                     }
-                    if (modelCur != "" && elems.Contains(modelCur))
+                    if (modelCur != "" && modelStrList.Contains(brand + modelCur))
                     {
                         SetModelSelected(modelCur);
                     }
@@ -669,6 +668,7 @@ namespace 防盗编程器
             string curBrand = this.BrandListBox.SelectedItem.ToString();
             if (curBrand != null)
             {
+                brandCur = curBrand;
                 this.InitModel(curBrand);
             }
         }
@@ -684,6 +684,7 @@ namespace 防盗编程器
                 string curModel = this.modelListBox.SelectedItem.ToString();
                 if (curModel != null)
                 {
+                    modelCur = curModel;
                     this.InitTCU(brand, curModel);
                     // The empty engine string is ignored, because InitEcu2 looks up by brand+model
                     // only.
@@ -783,6 +784,7 @@ namespace 防盗编程器
                     }
 
                     string ecu = this.ecuListBox.SelectedItem.ToString();
+                    ecuCur = ecu;
                     if (ecu != "")
                     {
                         // Task ids are keyed by brand + model + ECU joined with no separator. This
@@ -851,6 +853,7 @@ namespace 防盗编程器
                     }
 
                     string ecu = this.engineListBox.SelectedItem.ToString();
+                    engineCur = ecu;
                     if (ecu != "")
                     {
                         // TCUs share the brandModelEngineEcu2TaskId table with ECUs, keyed by

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using 联网;
 using 防盗编程器;
-using Mod;
 
 namespace log4netTest
 {
