@@ -153,7 +153,16 @@ namespace 防盗编程器
         public static void mallLink(int lanIndex)
         {
             string lan = lanIndex == 0 ? "zh" : (lanIndex == 14 ? "ar" : "en");
-            Process.Start(getService("shop") + "/" + lan);
+            string url = getService("shop") + "/" + lan;
+            // Mono's shell execute hands no address to the desktop's opener; xdg-open does.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                Process.Start(url);
+            }
+            else
+            {
+                Process.Start("xdg-open", url);
+            }
         }
 
         public void SetSerialNo(string sn)

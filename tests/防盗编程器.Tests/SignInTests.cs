@@ -55,26 +55,10 @@ namespace 防盗编程器.Tests
             return Application.OpenForms.OfType<CustomMessageBox>().FirstOrDefault();
         }
 
-        // Shows dlg modally; a timer runs each step once it returns true. All forms close after 20 s.
         static DialogResult Drive(Form dlg, params Func<bool>[] steps)
         {
-            int i = 0, start = Environment.TickCount;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                if (Environment.TickCount - start > 20000)
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
-                }
-                else if (i < steps.Length && steps[i]())
-                {
-                    i++;
-                }
-            };
-            timer.Start();
-            DialogResult r = dlg.ShowDialog();
-            timer.Dispose();
-            Assert.Equal(steps.Length, i);
+            DialogResult r = DialogResult.None;
+            Dialogs.Drive(() => r = dlg.ShowDialog(), steps);
             return r;
         }
 
