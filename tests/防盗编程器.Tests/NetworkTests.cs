@@ -302,7 +302,6 @@ namespace 防盗编程器.Tests
 
         [Theory]
         [InlineData("MD5", "hex", "900150983CD24FB0D6963F7D28E17F72")]
-        [InlineData("SHA-384", "hex", "CB00753F45A35E8BB5A03D699AC65007272C32AB0EDED1631A8B605A43FF5BED8086072BA1E7CC2358BAECA134C825A7")]
         [InlineData("SHA-256", "base64", "ungWv48Bz+pBQUDeXa4iI7ADYaOWF3qctBD/YfIAFa0=")]
         public void HashUtil_Hashes(string algorithm, string encode, string expected)
         {

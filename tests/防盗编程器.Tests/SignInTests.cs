@@ -133,6 +133,25 @@ namespace 防盗编程器.Tests
             Assert.NotEqual(0, login.GetOidcLogin_refreshToken(ref other, "98770123456789", ref access, ref id, ref cc));
         }
 
+        [Fact]
+        public void NearExpiry_TheEngineGetsTheSessionRenewedByGetNewcc()
+        {
+            string[] t = SignIn();
+            long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            MainForm.setAccessIdAndSignKeyInfo(new AccessIdAndSignKeyInfo());
+            MainForm.accessIdAndSignKeyInfo.setSerialNum(Sn);
+            MainForm.accessIdAndSignKeyInfo.setAccessToken(t[0]);
+            MainForm.accessIdAndSignKeyInfo.setExp(now + 30);
+            MainForm.curRefreshToken = t[2];
+            StringBuilder access = new StringBuilder(), jwi = new StringBuilder(), cc = new StringBuilder();
+            MainForm.CGetAccessTokenAndJwiCC(access, jwi, cc);
+            Assert.NotEqual(t[0], access.ToString());
+            Assert.Equal(MainForm.curAccessToken, access.ToString());
+            Assert.True(MainForm.accessIdAndSignKeyInfo.getExp() > now + 60);
+            Assert.StartsWith("CC", cc.ToString());
+            Assert.NotEqual("", jwi.ToString());
+        }
+
         // As MainForm_Shown turns the masked account into a pattern.
         static string Pattern(string accountEncry)
         {
