@@ -2,8 +2,8 @@
 // service (/signin/...), the licence service (/licence/..., refuses every check), the diagnostic
 // (DOS) service (/diagnostic/..., answers each request with what it got) and the shop page
 // (/shop/<lan>). One HttpListener on 127.0.0.1; the accounts come from accounts.json beside this
-// program. Tokens are JWT-shaped (HS256 with a key made at each start), so only tokens issued by
-// this run verify.
+// program. Tokens are JWT-shaped (HS256 with a key derived from the stand-in's fixed secret), so
+// tokens it issued stay valid across its restarts until they expire.
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -39,8 +39,7 @@ namespace StandInServer
                 throw new ArgumentException("127.0.0.1 only: " + prefix);
             }
             accounts = JArray.Parse(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "accounts.json")));
-            key = new byte[32];
-            RandomNumberGenerator.Create().GetBytes(key);
+            key = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes("StandInServer signing secret"));
             HttpListener l = listener = new HttpListener();
             l.Prefixes.Add(prefix);
             l.Start();
@@ -144,7 +143,7 @@ namespace StandInServer
         }
 
         // grant_type=password (username, password, sn: all must match one account) or
-        // grant_type=refresh_token (refresh_token issued by this run, unexpired, for this sn).
+        // grant_type=refresh_token (refresh_token issued by this stand-in, unexpired, for this sn).
         static JObject SignIn(NameValueCollection form, ref int status)
         {
             JObject acc = null;
@@ -247,7 +246,7 @@ namespace StandInServer
             return header + "." + body + "." + Sign(header, body);
         }
 
-        // The payload of a token this run signed, of the given typ and not expired; else null.
+        // The payload of a token this stand-in signed, of the given typ and not expired; else null.
         static JObject Verify(string token, string typ)
         {
             string[] parts = (token ?? "").Split('.');

@@ -18,12 +18,13 @@ namespace 防盗编程器.Tests
     {
         string ini = Path.Combine(Application.StartupPath, "setting.ini");
         string shipped;
+        public readonly string Url;
 
         public StandInServerFixture()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            string url = Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
             probe.Stop();
             StandInServer.Server.Start(url);
             shipped = File.Exists(ini) ? File.ReadAllText(ini) : null;
@@ -44,6 +45,12 @@ namespace 防盗编程器.Tests
     public class SignInTests : IClassFixture<StandInServerFixture>
     {
         const string Sn = "98804191234567";
+        readonly StandInServerFixture server;
+
+        public SignInTests(StandInServerFixture server)
+        {
+            this.server = server;
+        }
 
         static void Click(Form f, string button)
         {
@@ -91,10 +98,13 @@ namespace 防盗编程器.Tests
         }
 
         [Fact]
-        public void LoginNew_RefusesWrongPassword_ThenLeavesTokensInMainForm()
+        public void LoginNew_RefusesWrongPassword_ThenHandsOnAndSavesTheSession()
         {
+            MainForm.setAccessIdAndSignKeyInfo(new AccessIdAndSignKeyInfo());
             MainForm.accessIdAndSignKeyInfo.setSerialNum(Sn);
             MainForm.curAccessToken = "";
+            string path = Path.Combine(Application.StartupPath, "key", "fc.dat");
+            File.Delete(path);
             bool refused = false, stayedOpen = false;
             LoginNew dlg = new LoginNew(0);
             dlg.setInfo("d**o@e*****e.com", "", "d**o@e*****e.com");
@@ -111,6 +121,17 @@ namespace 防盗编程器.Tests
             Assert.True(exp > DateTimeOffset.UtcNow.ToUnixTimeSeconds());
             Assert.StartsWith("CC", activation.getccFromIdToken(MainForm.curIdToken));
             Assert.NotEqual("", MainForm.curRefreshToken);
+            AccessIdAndSignKeyInfo info = MainForm.accessIdAndSignKeyInfo;
+            Assert.Equal(MainForm.curAccessToken, info.getAccssToken());
+            Assert.Equal(jwi, info.getJwi());
+            Assert.Equal(exp, info.getExp());
+            Assert.StartsWith("CC", info.getCC());
+            Assert.Matches("^[0-9a-f]{64}$", info.getCcToken());
+            Assert.Equal("Bearer", info.getAuthorizationValuePrefix());
+            MainForm.setAccessIdAndSignKeyInfo(new AccessIdAndSignKeyInfo());
+            DosConfigUtil.getConfig();
+            Assert.Equal(info.getAccssToken(), MainForm.accessIdAndSignKeyInfo.getAccssToken());
+            Assert.Equal(info.getCcToken(), MainForm.accessIdAndSignKeyInfo.getCcToken());
         }
 
         [Fact]
@@ -201,6 +222,9 @@ namespace 防盗编程器.Tests
             Assert.Equal(jwi, MainForm.accessIdAndSignKeyInfo.getJwi());
             Assert.Equal(exp, MainForm.accessIdAndSignKeyInfo.getExp());
             Assert.Equal(Sn, MainForm.accessIdAndSignKeyInfo.getSerialNum());
+            // a token saved before the sign-in service restarts is still taken
+            StandInServer.Server.Stop();
+            StandInServer.Server.Start(server.Url);
             string access = "", id = "", cc = "";
             Assert.Equal(0, new activation(false).GetOidcLogin_refreshToken(ref MainForm.curRefreshToken, Sn, ref access, ref id, ref cc));
 
