@@ -21,7 +21,7 @@ namespace 联网
         /// Path form is: feature, two code segments, "V" plus four digits, any further segments,
         /// then a 32 to 64 hex-digit sign or the literal "sign", then a trailing slash.
         /// </summary>
-        private static string RESTFUL_URL_REGEX = "^/" + DIAGNOSTIC_ONLINE_URL_FEATURE + "/[0-9a-zA-Z\\-\\_]+/[0-9a-zA-Z\\-\\_]+/V[0-9]{4}/.+/([0-9a-fA-F]{32,64}|sign)/$";
+        private static string RESTFUL_URL_REGEX = "^/" + DIAGNOSTIC_ONLINE_URL_FEATURE + "/[0-9a-zA-Z\\-_]+/[0-9a-zA-Z\\-_]+/V[0-9]{4}/.+/([0-9a-fA-F]{32,64}|sign)/$";
         private static string TRADITIONAL_URL_REGEX = "^/" + DIAGNOSTIC_ONLINE_URL_FEATURE + "/.*$";
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace 联网
 			{
 				// An unknown algorithm name leaves hasher null; the exception is swallowed and an
 				// empty string returned.
-				using (var hasher = HashAlgorithm.Create(algorithm))
+				using (var hasher = HashAlgorithm.Create(algorithm.Replace("-", "")))
 				{
 					byte[] digest = hasher.ComputeHash(sByte);
 
@@ -219,7 +219,7 @@ namespace 联网
 			{
 				var temp = new byte[BUFFER_SIZE];
 
-				using (var MD5 = System.Security.Cryptography.HashAlgorithm.Create(algorithm))
+				using (var MD5 = System.Security.Cryptography.HashAlgorithm.Create(algorithm.Replace("-", "")))
 				{
 					// Hashes the stream from its current position to the end.
 					byte[] sByte = MD5.ComputeHash(f);

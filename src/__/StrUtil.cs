@@ -1331,7 +1331,7 @@ namespace 联网
             }
             // Accepts standard and url-safe characters plus CR/LF in any order; it checks only the
             // character set, not padding or length.
-            return  Regex.IsMatch(s, "^[0-9A-Za-z=\\+\\-\\/\\_\\r\\n]+$")           
+            return  Regex.IsMatch(s, "^[0-9A-Za-z=\\+\\-\\/_\\r\\n]+$")           
                 ;
         }
 
@@ -1379,7 +1379,7 @@ namespace 联网
             if (s == null || "".Equals(s)) {
                 return false;
             }
-            return Regex.IsMatch(s, "^[0-9A-Za-z=\\-\\_]+$");
+            return Regex.IsMatch(s, "^[0-9A-Za-z=\\-_]+$");
         }
 
        

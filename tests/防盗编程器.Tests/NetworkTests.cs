@@ -145,6 +145,21 @@ namespace 防盗编程器.Tests
             Assert.Equal("", DosUrlUtil.getTraditionalUrlValue(restful, "p000"));
         }
 
+        // Each pattern decides its own form: a restful path (codes may hold '-' and '_'), any path under the feature, base64 and its url-safe form.
+        [Fact]
+        public void Patterns_DecideUrlAndBase64Forms()
+        {
+            DosClientUrlConverter converter = DosClientUrlConverter.getInstance();
+            Assert.True(converter.isRestfulUrlMatched("/DiagnosticOnline/svc_a/biz-b/V1001/x/sign/"));
+            Assert.False(converter.isRestfulUrlMatched("/DiagnosticOnline/svc/biz/1001/x/sign/"));
+            Assert.True(converter.isUrlMatched("/DiagnosticOnline/page"));
+            Assert.False(converter.isUrlMatched("/other/page"));
+            Assert.True(StrUtil.isBase64("ab+/_-=\r\n"));
+            Assert.False(StrUtil.isBase64("ab*"));
+            Assert.True(StrUtil.isBase64UrlSafe("ab_-="));
+            Assert.False(StrUtil.isBase64UrlSafe("ab+/"));
+        }
+
         // The URL kind: an empty relative path makes a restful URL when asked for, any other path a traditional one, an absolute URL stays as it is.
         [Theory]
         [InlineData(true, "", "^http://h:1/DiagnosticOnline/svc/biz/V1001/98804191234567/acc/pc10\\.2/V0\\.00\\.000/diagnosticSoftCodes/V00\\.00/vin/1695296712410/[0-9a-f]{64}/$")]
@@ -303,6 +318,8 @@ namespace 防盗编程器.Tests
         [Theory]
         [InlineData("MD5", "hex", "900150983CD24FB0D6963F7D28E17F72")]
         [InlineData("SHA-256", "base64", "ungWv48Bz+pBQUDeXa4iI7ADYaOWF3qctBD/YfIAFa0=")]
+        [InlineData("SHA-1", "hex", "A9993E364706816ABA3E25717850C26C9CD0D89D")]
+        [InlineData("SHA-3", "hex", "")]
         public void HashUtil_Hashes(string algorithm, string encode, string expected)
         {
             Assert.Equal(expected, HashUtil.hash("abc", "UTF-8", algorithm, encode));
