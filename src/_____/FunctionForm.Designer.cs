@@ -82,7 +82,6 @@ namespace 防盗编程器
             this.startButton.Location = new System.Drawing.Point(160, 190);
             this.startButton.Name = "startButton";
             this.startButton.Size = new System.Drawing.Size(120, 36);
-            this.startButton.Text = "开始";
             this.startButton.Click += new System.EventHandler(this.startButton_Click);
             // 
             // FunctionForm

@@ -13,7 +13,7 @@ namespace 防盗编程器
         private string param;
         private uint taskId;
         private string[] names = { "", "", "" };        // brand, model, ECU
-        private string[] captions = { "品牌: ", "车型: ", "ECU: " };
+        private string[] captions = { "", "", "" };
 
         public FunctionForm(string title, string param, uint taskId, int unused, bool ar)
         {
@@ -43,11 +43,8 @@ namespace 防盗编程器
 
         public void SetLan(int lanIndex)
         {
-            if (lanIndex != 0)
-            {
-                captions = new string[] { "Brand: ", "Model: ", "ECU: " };
-                startButton.Text = "Start";
-            }
+            captions = MainForm.LanText(lanIndex, "FunctionForm.captions").Split('|');
+            startButton.Text = MainForm.LanText(lanIndex, "FunctionForm.startButton");
             if (lanIndex == 14)
             {
                 this.RightToLeft = RightToLeft.Yes;
@@ -63,9 +60,9 @@ namespace 防盗编程器
 
         private void ShowNames()
         {
-            brandLabel.Text = captions[0] + names[0];
-            modelLabel.Text = captions[1] + names[1];
-            ecuLabel.Text = captions[2] + names[2];
+            brandLabel.Text = captions[0] + " " + names[0];
+            modelLabel.Text = captions[1] + " " + names[1];
+            ecuLabel.Text = captions[2] + " " + names[2];
         }
 
         private void startButton_Click(object sender, EventArgs e)

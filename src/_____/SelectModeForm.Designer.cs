@@ -64,7 +64,6 @@ namespace 防盗编程器
             this.promptLabel.Location = new System.Drawing.Point(20, 60);
             this.promptLabel.Name = "promptLabel";
             this.promptLabel.Size = new System.Drawing.Size(340, 25);
-            this.promptLabel.Text = "请选择线束/模式:";
             // 
             // modeListBox
             // 
@@ -79,7 +78,6 @@ namespace 防盗编程器
             this.okButton.Location = new System.Drawing.Point(70, 272);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(100, 34);
-            this.okButton.Text = "确定";
             this.okButton.Click += new System.EventHandler(this.okButton_Click);
             // 
             // cancelButton
@@ -88,7 +86,6 @@ namespace 防盗编程器
             this.cancelButton.Location = new System.Drawing.Point(210, 272);
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.Size = new System.Drawing.Size(100, 34);
-            this.cancelButton.Text = "取消";
             // 
             // SelectModeForm
             // 

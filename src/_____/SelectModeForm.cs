@@ -40,12 +40,9 @@ namespace 防盗编程器
 
         public void SetLan(int lanIndex)
         {
-            if (lanIndex != 0)
-            {
-                promptLabel.Text = "Select the wiring / mode:";
-                okButton.Text = "OK";
-                cancelButton.Text = "Cancel";
-            }
+            promptLabel.Text = MainForm.LanText(lanIndex, "SelectModeForm.promptLabel");
+            okButton.Text = MainForm.LanText(lanIndex, "OkStr");
+            cancelButton.Text = MainForm.LanText(lanIndex, "cancelStr");
             if (lanIndex == 14)
             {
                 this.RightToLeft = RightToLeft.Yes;

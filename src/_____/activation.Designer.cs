@@ -28,7 +28,6 @@ namespace 防盗编程器
             this.snTitleLabel.Location = new System.Drawing.Point(20, 20);
             this.snTitleLabel.Name = "snTitleLabel";
             this.snTitleLabel.Size = new System.Drawing.Size(110, 23);
-            this.snTitleLabel.Text = "序列号:";
             // 
             // snLabel
             // 
@@ -41,7 +40,6 @@ namespace 防盗编程器
             this.codeLabel.Location = new System.Drawing.Point(20, 55);
             this.codeLabel.Name = "codeLabel";
             this.codeLabel.Size = new System.Drawing.Size(110, 23);
-            this.codeLabel.Text = "激活码:";
             // 
             // codeTextBox
             // 
@@ -54,7 +52,6 @@ namespace 防盗编程器
             this.okButton.Location = new System.Drawing.Point(130, 100);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(100, 30);
-            this.okButton.Text = "确定";
             this.okButton.Click += new System.EventHandler(this.okButton_Click);
             // 
             // cancelButton
@@ -62,7 +59,6 @@ namespace 防盗编程器
             this.cancelButton.Location = new System.Drawing.Point(240, 100);
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.Size = new System.Drawing.Size(100, 30);
-            this.cancelButton.Text = "取消";
             this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
             // 
             // activation
@@ -82,7 +78,6 @@ namespace 防盗编程器
             this.Name = "activation";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "激活";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -27,7 +27,7 @@ namespace 防盗编程器
         private string cc = "";
         private string user = "";
         private string token = "";
-        private string failStr = "激活失败";
+        private string failStr = "";
 
         public activation(bool ar)
         {
@@ -173,16 +173,12 @@ namespace 防盗编程器
 
         public void SetLan(int lanIndex)
         {
-            if (lanIndex == 0)
-            {
-                return;
-            }
-            this.Text = "Activation";
-            snTitleLabel.Text = "Serial number:";
-            codeLabel.Text = "Activation code:";
-            okButton.Text = "OK";
-            cancelButton.Text = "Cancel";
-            failStr = "Activation failed";
+            this.Text = MainForm.LanText(lanIndex, "activation.Text");
+            snTitleLabel.Text = MainForm.LanText(lanIndex, "activation.snTitleLabel");
+            codeLabel.Text = MainForm.LanText(lanIndex, "activation.codeLabel");
+            okButton.Text = MainForm.LanText(lanIndex, "OkStr");
+            cancelButton.Text = MainForm.LanText(lanIndex, "cancelStr");
+            failStr = MainForm.LanText(lanIndex, "activation.failStr");
         }
 
         public void SetIuser(string iuser)

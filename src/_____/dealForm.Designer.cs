@@ -46,7 +46,6 @@ namespace 防盗编程器
             this.titleLabel.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
             this.titleLabel.Location = new System.Drawing.Point(10, 12);
             this.titleLabel.Name = "titleLabel";
-            this.titleLabel.Text = "数据处理";
             // 
             // closeButton
             // 
@@ -66,7 +65,6 @@ namespace 防盗编程器
             this.promptLabel.Location = new System.Drawing.Point(20, 65);
             this.promptLabel.Name = "promptLabel";
             this.promptLabel.Size = new System.Drawing.Size(420, 25);
-            this.promptLabel.Text = "数据文件:";
             // 
             // pathTextBox
             // 
@@ -79,7 +77,6 @@ namespace 防盗编程器
             this.browseButton.Location = new System.Drawing.Point(340, 93);
             this.browseButton.Name = "browseButton";
             this.browseButton.Size = new System.Drawing.Size(100, 30);
-            this.browseButton.Text = "浏览...";
             this.browseButton.Click += new System.EventHandler(this.browseButton_Click);
             // 
             // dealButton
@@ -87,7 +84,6 @@ namespace 防盗编程器
             this.dealButton.Location = new System.Drawing.Point(170, 140);
             this.dealButton.Name = "dealButton";
             this.dealButton.Size = new System.Drawing.Size(120, 36);
-            this.dealButton.Text = "处理";
             this.dealButton.Click += new System.EventHandler(this.dealButton_Click);
             // 
             // dealForm
@@ -105,7 +101,6 @@ namespace 防盗编程器
             this.Name = "dealForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "数据处理";
             this.titlePanel.ResumeLayout(false);
             this.titlePanel.PerformLayout();
             this.ResumeLayout(false);

@@ -40,13 +40,10 @@ namespace 防盗编程器
 
         public void SetLan(int lanIndex)
         {
-            if (lanIndex != 0)
-            {
-                this.Text = titleLabel.Text = "Data processing";
-                promptLabel.Text = "Data file:";
-                browseButton.Text = "Browse...";
-                dealButton.Text = "Process";
-            }
+            this.Text = titleLabel.Text = MainForm.LanText(lanIndex, "dealForm.Text");
+            promptLabel.Text = MainForm.LanText(lanIndex, "dealForm.promptLabel");
+            browseButton.Text = MainForm.LanText(lanIndex, "dealForm.browseButton");
+            dealButton.Text = MainForm.LanText(lanIndex, "dealForm.dealButton");
             if (lanIndex == 14)
             {
                 this.RightToLeft = RightToLeft.Yes;

@@ -190,5 +190,31 @@ namespace 防盗编程器.Tests
             Assert.Contains("0102", reply);
             Assert.Empty(Application.OpenForms.OfType<dealForm>());
         }
+
+        // After a switch to العربية the dialogs the handlers open, and the sign-in and activation
+        // dialogs as MainForm_Shown makes them, take language.ini's Arabic texts, right to left.
+        [Fact]
+        public void InArabicTheDialogsShowArabicTextsRightToLeft()
+        {
+            List("listBox2").SelectedIndex = 2;
+            List("ecuListBox").SelectedItem = "Bosch MED17.1";
+            Form[] dialogs = new Form[5];
+            string[] texts = new string[5];
+            Drive(() => Priv.Click(form, "ecuListBox_DoubleClick"),
+                Press<SelectModeForm>(f => Priv.Get<Button>(f, "okButton"), f => { dialogs[0] = f; texts[0] = Priv.Get<Label>(f, "promptLabel").Text + Priv.Get<Button>(f, "okButton").Text; }),
+                Press<FunctionForm>(f => Priv.Get<Button>(f, "closeButton"), f => { dialogs[1] = f; texts[1] = Priv.Get<Label>(f, "brandLabel").Text + Priv.Get<Button>(f, "startButton").Text; }));
+            Drive(() => Priv.Click(form, "DealDataButton_Click"),
+                Press<dealForm>(f => Priv.Get<Button>(f, "closeButton"), f => { dialogs[2] = f; texts[2] = f.Text + Priv.Get<Button>(f, "browseButton").Text; }));
+            LoginNew login = new LoginNew(form.GetLanIndex());
+            activation activation = new activation(form.GetLanIndex() == 14);
+            activation.SetLan(form.GetLanIndex());
+            dialogs[3] = login;
+            dialogs[4] = activation;
+            texts[3] = login.Text + Priv.Get<Label>(login, "pwdLabel").Text + Priv.Get<string>(login, "failStr");
+            texts[4] = activation.Text + Priv.Get<Label>(activation, "codeLabel").Text + Priv.Get<string>(activation, "failStr");
+            Assert.Equal(new[] { "اختر الأسلاك / الوضع:موافق", "العلامة: Audiابدأ", "معالجة البياناتاستعراض...",
+                "تسجيل الدخولكلمة المرور:الحساب أو كلمة المرور غير صحيحة", "التفعيلرمز التفعيل:فشل التفعيل" }, texts);
+            Assert.All(dialogs, f => Assert.Equal(RightToLeft.Yes, f.RightToLeft));
+        }
     }
 }
