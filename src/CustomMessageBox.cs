@@ -93,11 +93,11 @@ public class CustomMessageBox : Form
         closeButton.Location = new System.Drawing.Point(this.Width - closeButton.Width - 10, 9);
         closeButton.UseVisualStyleBackColor = true;
 
-        // If the title and close button need more than 298 pixels, the form and title bar are
-        // widened to fit them plus 5. The close button then sits 40 from the right edge, which is
-        // its 32 width plus an 8 margin. A 300-wide title gives a width of 337 and a button at
-        // 297.
-        if (titleLable.Width + closeButton.Width > 298)
+        // If the title and close button need more than the form width less 5, the form and title
+        // bar are widened to fit them plus 5. The close button then sits 40 from the right edge,
+        // which is its 32 width plus an 8 margin. A 320-wide title gives a width of 357 and a
+        // button at 317.
+        if (titleLable.Width + closeButton.Width > this.Width - 5)
         {
             this.Width = titleLable.Width + closeButton.Width + 5;
             panel.Width = titleLable.Width + closeButton.Width + 5;
@@ -399,7 +399,7 @@ public class CustomMessageBox : Form
         closeButton.Location = new System.Drawing.Point(this.Width - closeButton.Width - 10, 9);
         closeButton.UseVisualStyleBackColor = true;
 
-        if (titleLable.Width + closeButton.Width > 298)
+        if (titleLable.Width + closeButton.Width > this.Width - 5)
         {
             this.Width = titleLable.Width + closeButton.Width + 5;
             panel.Width = titleLable.Width + closeButton.Width + 5;
@@ -418,6 +418,14 @@ public class CustomMessageBox : Form
         messageRichTextBox.Text = message;
         messageRichTextBox.Location = new Point(10, 60);
         messageRichTextBox.Size = new Size(maxWidth, 70);
+        // The right-to-left mark is stripped before the keywords are coloured; setting Text again
+        // afterwards would wipe the colouring and alignment.
+        if (arFlag)
+        {
+            messageRichTextBox.RightToLeft = RightToLeft.Yes;
+            message = message.Replace("\u200F", "");
+            messageRichTextBox.Text = message;
+        }
         // The search runs on the message after the line-break conversion, so the indices match the
         // text in the box.
         List<int> selectIndexList = FindWordIgnoringCase(message, selectText);
@@ -443,12 +451,6 @@ public class CustomMessageBox : Form
         if (selectText != string.Empty)
         {
             messageRichTextBox.SelectionAlignment = HorizontalAlignment.Left;
-        }
-        if (arFlag)
-        {
-            messageRichTextBox.RightToLeft = RightToLeft.Yes;
-            message = message.Replace("\u200F", "");
-            messageRichTextBox.Text = message;
         }
 
         okButton = new Button();
@@ -528,9 +530,9 @@ public class CustomMessageBox : Form
         List<int> selectIndexList = new List<int>();
         // The next search starts one character after the last hit, so overlapping matches are all
         // found: "aa" in "aaa" gives 0 and 1. The comparison is ordinal, so the indices line up
-        // with the characters of text. substring must not be null.
+        // with the characters of text. substring must not be null; an empty one gives no hits.
         for (int index = text.IndexOf(substring, StringComparison.OrdinalIgnoreCase);
-            index != -1;
+            index != -1 && substring.Length > 0;
             index = text.IndexOf(substring, index + 1, StringComparison.OrdinalIgnoreCase))
         {
              selectIndexList.Add(index);
@@ -618,7 +620,9 @@ public class LabelEx : Label
 
         // NoWrap means lines break only at the line breaks inside Text, such as those made from
         // backslash-n in the dialog.
-        e.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), rect, new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip));
+        using (SolidBrush brush = new SolidBrush(ForeColor))
+        using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip))
+            e.Graphics.DrawString(Text, Font, brush, rect, format);
         return;
     }
 }

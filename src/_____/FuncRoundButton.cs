@@ -346,6 +346,7 @@ namespace 防盗编程器
                     // Disabled text is black whatever ForeColor is.
                     if (!this.Enabled)
                     {
+                        brush.Dispose();
                         brush = new SolidBrush(Color.Black);
                     }
 
@@ -366,6 +367,8 @@ namespace 防盗编程器
                         format.LineAlignment = StringAlignment.Center;
                     }
                     e.Graphics.DrawString(this.Text, this.Font, brush, textRect, format);
+                    brush.Dispose();
+                    format.Dispose();
 
 
                     // The border is drawn last so it sits over fill, image and text. The extra 1
@@ -374,7 +377,8 @@ namespace 防盗编程器
                     if (roundBorderSize > 0)
                     {
                         rect.Inflate(-1, -1);
-                        e.Graphics.DrawPath(pen, GraphicsExtension2.GetRoundedRectPath(rect, RoundRadius, roundState));
+                        using (GraphicsPath path = GraphicsExtension2.GetRoundedRectPath(rect, RoundRadius, roundState))
+                            e.Graphics.DrawPath(pen, path);
                     }
                 }
             }

@@ -224,12 +224,15 @@ namespace 防盗编程器
                         format.LineAlignment = StringAlignment.Center;
                     }
                     e.Graphics.DrawString(this.Text, this.Font, brush, rect, format);
+                    brush.Dispose();
+                    format.Dispose();
                     // The border is drawn after the text and inset 1 px more so the anti-aliased
                     // edge is not clipped. Any cusp is not outlined.
                     if (roundBorderSize > 0)
                     {
                         rect.Inflate(-1, -1);
-                        e.Graphics.DrawPath(pen, GraphicsExtension2.GetRoundedRectPath(rect, RoundRadius, roundState));
+                        using (GraphicsPath path = GraphicsExtension2.GetRoundedRectPath(rect, RoundRadius, roundState))
+                            e.Graphics.DrawPath(pen, path);
                     }
                 }
             }

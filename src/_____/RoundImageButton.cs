@@ -263,13 +263,17 @@ namespace 防盗编程器
             // outline are cut off.
             GraphicsPath path = GetRoundedRectPath(btnRectangle, radius);
 
+            Region oldRegion = this.Region;
             this.Region = new Region(path);
+            oldRegion?.Dispose();
+            path.Dispose();
             using (SolidBrush sb = new SolidBrush(NormalColor))
             {
                 if (this.BackgroundImage != null)
                 {
                     LinearGradientBrush aBrush = new LinearGradientBrush(btnRectangle, preColor, tailColor, LinearGradientMode.Vertical);
                     e.Graphics.FillRectangle(aBrush, btnRectangle);
+                    aBrush.Dispose();
 
                     // The image is centred horizontally at a fixed 20 px from the top. The x value
                     // goes negative when the image is wider than the button.
@@ -280,6 +284,7 @@ namespace 防盗编程器
                 {
                      Brush Backbrush = new SolidBrush(this.BackColor);
                     e.Graphics.FillRectangle(Backbrush, btnRectangle);
+                    Backbrush.Dispose();
                 }
 
                 // With an image, text sits at the bottom centre so it stays under the picture.
@@ -293,6 +298,8 @@ namespace 防盗编程器
                         format.LineAlignment = StringAlignment.Far;
 
                      e.Graphics.DrawString(this.Text, this.Font, Textbrush, btnRectangle, format);
+                     Textbrush.Dispose();
+                     format.Dispose();
 
                 }
                 else
@@ -336,7 +343,7 @@ namespace 防盗编程器
         public void SetColor(bool abc)
         {
             colorFlag = abc;
-            if (ControlState==ControlState.Normal)
+            if (ControlState!=ControlState.Normal)
             {
                 if (colorFlag)
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -36,6 +37,23 @@ namespace 防盗编程器.Tests
             Assert.Equal(1, id);
             Drive(() => id = MainForm.ShowMessageBoxFormTwo("t", "x", "a", "b"), Box(0));
             Assert.Equal(0, id);
+        }
+
+        // The start's warning box, as MainForm_Shown builds it, shows "checksum" in red, also right
+        // to left in Arabic with its right-to-left mark; with no word to colour it is still built.
+        [Fact]
+        public void StartWarningBoxColoursTheKeyword()
+        {
+            foreach (bool ar in new[] { false, true })
+            {
+                using (CustomMessageBox box = new CustomMessageBox("t", ar ? "\u200Fلا تكتب بيانات فشل فيها checksum." : "Never write data whose checksum fails.", "Cancel", "OK", ar, "checksum", Color.Red, MessageBoxButtons.OKCancel))
+                {
+                    RichTextBox text = Priv.Get<RichTextBox>(box, "messageRichTextBox");
+                    text.Select(text.Text.IndexOf("checksum"), 8);
+                    Assert.Equal(Color.Red.ToArgb(), text.SelectionColor.ToArgb());
+                }
+            }
+            new CustomMessageBox("t", "Never write data whose checksum fails.", "Cancel", "OK", false, "", Color.Red, MessageBoxButtons.OKCancel).Dispose();
         }
 
         [Fact]
