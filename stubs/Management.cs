@@ -1,5 +1,6 @@
 // Stand-in for System.Management (WMI), whose Mono copy throws NotImplementedException: answers the three queries 联网.deviceInfo makes from this machine's files.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -10,7 +11,7 @@ namespace System.Management
     /// "SELECT property FROM class": Win32_Processor Name, Win32_OperatingSystem Caption and
     /// Win32_ComputerSystem Manufacturer; one object, "Unknown" where the source is missing.
     /// </summary>
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private string query;
 
@@ -19,7 +20,7 @@ namespace System.Management
             this.query = query;
         }
 
-        public ManagementObject[] Get()
+        public ManagementObjectCollection Get()
         {
             Match match = Regex.Match(query, @"SELECT\s+(\w+)\s+FROM\s+(\w+)", RegexOptions.IgnoreCase);
             string value = null;
@@ -35,7 +36,11 @@ namespace System.Management
                     value = readValue("/sys/class/dmi/id/sys_vendor", "^(.+)$");
                     break;
             }
-            return new ManagementObject[] { new ManagementObject(match.Groups[1].Value, value ?? "Unknown") };
+            return new ManagementObjectCollection(new ManagementObject[] { new ManagementObject(match.Groups[1].Value, value ?? "Unknown") });
+        }
+
+        public void Dispose()
+        {
         }
 
         /// <summary>
@@ -56,6 +61,28 @@ namespace System.Management
                 }
             }
             return null;
+        }
+    }
+
+    /// <summary>
+    /// The objects a query found; disposable like the real collection.
+    /// </summary>
+    public class ManagementObjectCollection : IEnumerable, IDisposable
+    {
+        private ManagementObject[] objects;
+
+        public ManagementObjectCollection(ManagementObject[] objects)
+        {
+            this.objects = objects;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return objects.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -126,8 +126,7 @@ namespace 联网 {
 	 * @param charsetName
 	 */
         public static String asciiCharsToHexs(String asciiChars, String charsetName) {
-            // A blank name gives a null Encoding here, and the overload called next dereferences
-            // it without checking.
+            // A blank name gives a null Encoding here; the overload called next then uses UTF-8.
             Encoding cs = (string.IsNullOrWhiteSpace(charsetName)) ? null
                     : Encoding.GetEncoding(charsetName);
             return asciiCharsToHexs(asciiChars, cs);
@@ -143,7 +142,7 @@ namespace 联网 {
                 return "";
             }
 
-            return toHexs(charset.GetBytes(asciiChars));
+            return toHexs((charset != null ? charset : StrUtil.CHAR_SET).GetBytes(asciiChars));
         }
 
         /*
@@ -364,10 +363,10 @@ namespace 联网 {
             for (int i = 0; i < byteArrLen; i++) {
                 if (radix == 16) {
                     builder.Append(byteToHex((byte)byteArr[i]));
-                } else if (unsign && ((byte)byteArr[i]) <= -1) {
-                    builder.Append(256 + (byte)byteArr[i]);
+                } else if (unsign && ((sbyte)byteArr[i]) <= -1) {
+                    builder.Append(256 + (sbyte)byteArr[i]);
                 } else {
-                    builder.Append((byte)byteArr[i]);
+                    builder.Append((sbyte)byteArr[i]);
                 }
 
                 // The padding goes only between elements, never after the last one.

@@ -73,7 +73,7 @@ namespace 联网
 			int port = 80;
 			try
 			{
-				port = Convert.ToInt32(get(urlNameValueMap, "diagnosticOnlineUrlPort"), 10);
+				port = int.Parse(get(urlNameValueMap, "diagnosticOnlineUrlPort"));
 			}
 			catch (Exception e)
 			{
@@ -266,7 +266,7 @@ namespace 联网
 			else if (str.StartsWith(URL_HEX_PREFIX))
 			{
 				//如果  s 为 编码后的值，则进行反编码转换
-				str = hexsToAsciiChars(s.Substring(URL_HEX_PREFIX_LENGTH));
+				str = hexsToAsciiChars(str.Substring(URL_HEX_PREFIX_LENGTH));
 			}
 			return str;
 		}

@@ -393,7 +393,7 @@ namespace 联网
             {
                 string match = matches[a].Value;
                 int mLength = match.Length;
-                int start = s.IndexOf(match);
+                int start = matches[a].Index;
                 int end = start + mLength;
                 StringBuilder matchReplace = new StringBuilder(match.Length + 10);
                 for (int c = start; c < end - 1; c++)
@@ -432,8 +432,9 @@ namespace 联网
                 {
                     matchReplace.Append(s[end - 1]);
                 }
-                // Replace changes every copy of the run, not only the one found by IndexOf.
-                s = s.Replace(match, matchReplace.ToString());
+                // Only this run is replaced; the replacement has the same length, so later match
+                // positions still hold.
+                s = s.Substring(0, start) + matchReplace.ToString() + s.Substring(end);
             }
             return s;
         }
@@ -463,7 +464,7 @@ namespace 联网
 
         public static Uri toUrl(string s) {
             if (s == null || "".Equals(s)) {
-                return new Uri("");
+                return null;
             }
             try {
                 return new Uri(s);
@@ -808,7 +809,7 @@ namespace 联网
             string Locale = "";
             try
             {
-                Locale = CultureInfo.CurrentUICulture.EnglishName;
+                Locale = CultureInfo.CurrentUICulture.Name;
             }
             catch (Exception e)
             {
@@ -826,7 +827,7 @@ namespace 联网
             string Locale = "CN";
             try
             {
-                Locale = CultureInfo.CurrentUICulture.Name;
+                Locale = new RegionInfo(CultureInfo.CurrentUICulture.Name).TwoLetterISORegionName;
             }
             catch (Exception e)
             {
@@ -868,9 +869,7 @@ namespace 联网
 	     */
 	    public static String getRand(int stringLong)
         {
-            // An empty pool makes the index 0 into an empty string, which throws whenever
-            // stringLong is above 0.
-            return getRand("", stringLong);
+            return getRand(RANDOM_DEFAULT_CAPTCHA_STR, stringLong);
         }
 
         /**

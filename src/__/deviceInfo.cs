@@ -88,8 +88,9 @@ namespace 联网 {
         }
         private static string GetdeviceModel()
         {
-            ManagementObjectSearcher MOS = new ManagementObjectSearcher("SELECT Name FROM Win32_Processor");
-            foreach (ManagementObject moDO in MOS.Get())
+            using ManagementObjectSearcher MOS = new ManagementObjectSearcher("SELECT Name FROM Win32_Processor");
+            using ManagementObjectCollection moc = MOS.Get();
+            foreach (ManagementObject moDO in moc)
             {
                 // Only the first processor is reported. "" + turns a null Name into "".
                 return ("" + moDO["Name"]);
@@ -103,8 +104,9 @@ namespace 联网 {
         /// </summary>
         private static string GetOperatingSystem()
         {
-            ManagementObjectSearcher MOS = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
-            foreach (ManagementObject moDO in MOS.Get())
+            using ManagementObjectSearcher MOS = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
+            using ManagementObjectCollection moc = MOS.Get();
+            foreach (ManagementObject moDO in moc)
             {
                     string os = moDO["Caption"].ToString();
                     // Drops the last word, then the first word, then keeps at most two words,
@@ -148,8 +150,9 @@ namespace 联网 {
 
         private static string GetComputerBrand()
         {
-            ManagementObjectSearcher MOS = new ManagementObjectSearcher("SELECT Manufacturer FROM Win32_ComputerSystem");
-            foreach (ManagementObject moDO in MOS.Get())
+            using ManagementObjectSearcher MOS = new ManagementObjectSearcher("SELECT Manufacturer FROM Win32_ComputerSystem");
+            using ManagementObjectCollection moc = MOS.Get();
+            foreach (ManagementObject moDO in moc)
             {
                 return moDO["Manufacturer"].ToString();
             }

@@ -140,6 +140,7 @@ namespace 防盗编程器.Tests
                 DosUrlUtil.getAccessId(restful), DosUrlUtil.getTimestamp(restful), DosUrlUtil.getOptionParametersSize(restful), DosUrlUtil.getOptionParameter(restful, 0), DosUrlUtil.getSign(restful) });
             Dictionary<string, object> traditional = DosClientUrlConverter.getInstance().parseUrlToMap("https://h/DiagnosticOnline/x?vin=V1&vin=V2&a=1");
             Assert.Equal(443, DosUrlUtil.getUrlPort(traditional));
+            Assert.Equal(80, DosUrlUtil.getUrlPort(DosClientUrlConverter.getInstance().parseUrlToMap("ftp://h/DiagnosticOnline/x")));
             Assert.Equal("V1", DosUrlUtil.get(traditional, "vin"));
             Assert.Equal("1", DosUrlUtil.getTraditionalUrlValue(traditional, "a"));
             Assert.Equal("", DosUrlUtil.getTraditionalUrlValue(restful, "p000"));
@@ -333,6 +334,19 @@ namespace 防盗编程器.Tests
             Assert.False(StrUtil.tobool("maybe", false));
             Assert.Equal("a b&c", StrUtil.urlDecoder(StrUtil.urlEncoder("a b&c")));
             Assert.Equal("UserName", StrUtil.toClassName("user_name"));
+            Assert.Equal("IdsOfIds", StrUtil.toClassName("IDsOfIDs"));
+            Assert.Null(StrUtil.toUrl(""));
+            Assert.Matches("^[1-9a-hjkmnp-zA-HJKMNP-Z]{8}$", StrUtil.getRand(8));
+            System.Globalization.CultureInfo ui = System.Globalization.CultureInfo.CurrentUICulture;
+            System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                Assert.Equal("en-US|US", StrUtil.getLocaleStr() + "|" + StrUtil.getLocaleCountryCode());
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentUICulture = ui;
+            }
             Assert.Equal("ab***f", StrUtil.mask("abcdef", '*', 2, 5));
             Assert.Equal("0x0A", StrUtil.formatHexId(10, false));
             Dictionary<string, string> map = StrUtil.jsonStrToFlatMap("{\"a\":\"1\",\"b\":{\"c\":2},\"d\":[1,2]}");
