@@ -9,7 +9,7 @@ out=tests/防盗编程器.Tests/bin/Debug/net48
 # The runner sits beside the tests so that Application.StartupPath is the test folder.
 cp -r ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$out"/
 log=$(mktemp)
-(cd "$out" && xvfb-run -a mono xunit.console.exe 防盗编程器.Tests.dll -noshadow "$@") 2>&1 | tee "$log"
+(cd "$out" && xvfb-run -a mono xunit.console.exe 防盗编程器.Tests.dll -noshadow -appdomains denied "$@") 2>&1 | tee "$log"
 summary=$(grep -E "Total: [0-9]+" "$log" | tail -n 1)
 rm -f "$log"
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
