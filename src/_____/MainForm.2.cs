@@ -190,7 +190,7 @@ namespace 防盗编程器
                         {
                             accountEncry = "";
                         }
-                        if (System.Text.RegularExpressions.Regex.IsMatch(userStr, accountEncry) && accountEncry != "")
+                        if (System.Text.RegularExpressions.Regex.IsMatch(userStr, "^" + System.Text.RegularExpressions.Regex.Escape(accountEncry).Replace("\\.\\*", ".*") + "$") && accountEncry != "")
                         {
                             int ret = login.GetOidcLogin_password(user.ToString(), pwd.ToString(), sn.ToString(), ref curAccessToken, ref curIdToken, ref curRefreshToken, ref tokenStr);
                             if (ret != 0)
@@ -242,7 +242,7 @@ namespace 防盗编程器
                     {
                         accountEncry = "";
                     }
-                    if (System.Text.RegularExpressions.Regex.IsMatch(userStr, accountEncry) && accountEncry != "")
+                    if (System.Text.RegularExpressions.Regex.IsMatch(userStr, "^" + System.Text.RegularExpressions.Regex.Escape(accountEncry).Replace("\\.\\*", ".*") + "$") && accountEncry != "")
                     {
                         login.GetOidcLogin_password(user.ToString(), pwd.ToString(), sn.ToString(), ref curAccessToken, ref curIdToken, ref curRefreshToken, ref tokenStr);
                     }

@@ -33,12 +33,12 @@ namespace 防盗编程器
             {
                 onlineUrl = "https://diagnostic.example";
             }
-            string backText = send(request);
+            string backText = send(request, onlineUrl);
             ImmoProgClass.setDosRequestBackText(backText, backText.Length);
             return 0;
         }
 
-        public static string send(DosHttpRequest dosHttpRequest)
+        public static string send(DosHttpRequest dosHttpRequest, string diagnosticOnlineUrl)
         {
             // Stays "" when an exception is swallowed below, so callers then get an empty reply
             // rather than error JSON.
@@ -59,7 +59,6 @@ namespace 防盗编程器
                 dosHttpRequest.getServiceCode();
                 dosHttpRequest.getBizCode();
                 dosHttpRequest.getServiceVersion();
-                string diagnosticOnlineUrl = "https://diagnostic.example";
                 string serialNum = accessIdAndSignKeyInfo.getSerialNum();
                 string extra = "";
                 string fingerPrint = "";

@@ -147,6 +147,7 @@ namespace 防盗编程器
             {
                 BrandListBox.HorizontalExtent = _maxItemWidth1 + SystemInformation.VerticalScrollBarWidth;
             }
+            g.Dispose();
             return 0;
         }
 
@@ -238,6 +239,7 @@ namespace 防盗编程器
             {
                 modelListBox.HorizontalExtent = _maxItemWidth2 + SystemInformation.VerticalScrollBarWidth;
             }
+            g.Dispose();
             return 0;
         }
 
@@ -316,6 +318,7 @@ namespace 防盗编程器
             {
                 engineListBox.HorizontalExtent = _maxItemWidth3 + SystemInformation.VerticalScrollBarWidth;
             }
+            g.Dispose();
             return 0;
         }
 
@@ -421,6 +424,7 @@ namespace 防盗编程器
             {
                 engineListBox.HorizontalExtent = _maxItemWidth3 + SystemInformation.VerticalScrollBarWidth;
             }
+            g.Dispose();
             return 0;
         }
 
@@ -531,6 +535,7 @@ namespace 防盗编程器
             {
                 ecuListBox.HorizontalExtent = _maxItemWidth4 + SystemInformation.VerticalScrollBarWidth;
             }
+            g.Dispose();
             return 0;
         }
 
@@ -654,6 +659,7 @@ namespace 防盗编程器
             {
                 ecuListBox.HorizontalExtent = _maxItemWidth4 + SystemInformation.VerticalScrollBarWidth;
             }
+            g.Dispose();
             return 0;
         }
         #endregion
@@ -665,7 +671,7 @@ namespace 防盗编程器
         /// </summary>
         private void BrandListBox_SelectedIndexChanged(object sender, EventArgs e)  /*选项单击事件*/
         {
-            string curBrand = this.BrandListBox.SelectedItem.ToString();
+            string curBrand = this.BrandListBox.SelectedItem?.ToString();
             if (curBrand != null)
             {
                 brandCur = curBrand;
@@ -678,10 +684,10 @@ namespace 防盗编程器
         /// </summary>
         private void modelListBox_SelectedIndexChanged(object sender, EventArgs e)      //显示 发动机、ecu
         {
-            string brand = this.BrandListBox.SelectedItem.ToString();
+            string brand = this.BrandListBox.SelectedItem?.ToString();
             if (brand != null)
             {
-                string curModel = this.modelListBox.SelectedItem.ToString();
+                string curModel = this.modelListBox.SelectedItem?.ToString();
                 if (curModel != null)
                 {
                     modelCur = curModel;
@@ -808,6 +814,7 @@ namespace 防盗编程器
                             // the task.
                             if (DialogResult.OK != result && DialogResult.Cancel == result)
                             {
+                                selFun.Dispose();
                                 this.BackColor = System.Drawing.Color.FromArgb(243, 243, 243);	//纯粹为了颜色过渡
                                 return;
                             }
@@ -817,6 +824,7 @@ namespace 防盗编程器
                             {
                                 taskId = brandModelEcuMode2TaskId[brandModelEcu + selFun.curString];
                             }
+                            selFun.Dispose();
 
                             this.BackColor = System.Drawing.Color.FromArgb(243, 243, 243);	//纯粹为了颜色过渡
                         }
@@ -872,6 +880,7 @@ namespace 防盗编程器
                             DialogResult result = selFun.ShowDialog();
                             if (DialogResult.OK != result && DialogResult.Cancel == result)
                             {
+                                selFun.Dispose();
                                 this.BackColor = System.Drawing.Color.FromArgb(243, 243, 243);	//纯粹为了颜色过渡
                                 return;
                             }
@@ -879,6 +888,7 @@ namespace 防盗编程器
                             {
                                 taskId = brandModelTcuMode2TaskId[brandModelEcu + selFun.curString];
                             }
+                            selFun.Dispose();
 
                             this.BackColor = System.Drawing.Color.FromArgb(243, 243, 243);	//纯粹为了颜色过渡
                         }
@@ -917,6 +927,7 @@ namespace 防盗编程器
             BackColor = Color.FromArgb(143, 143, 143);
 
             business.ShowDialog();
+            business.Dispose();
 
             BackColor = Color.FromArgb(243, 243, 243);
         }
@@ -1029,6 +1040,8 @@ namespace 防盗编程器
                 e.Graphics.DrawString(" " + itemText, e.Font, Brushes.Black, e.Bounds, stringFomatA);
             }
             e.DrawFocusRectangle();
+            enterBrushBrush.Dispose();
+            stringFomatA.Dispose();
         }
         #endregion
 
@@ -1059,7 +1072,7 @@ namespace 防盗编程器
                 Arguments = param,
                 UseShellExecute = false
             };
-            Process.Start(proI);
+            Process.Start(proI)?.Dispose();
         }
 
         //邮件反馈   button2

@@ -68,6 +68,19 @@ namespace 防盗编程器.Tests
             Assert.StartsWith("DosAgentPc-", (string)echo["headers"]["User-Agent"]);
             Assert.Equal("Audi\nA4 B8 2008-2015\nBosch MED17.1", (string)echo["form"]["param"]);
             Assert.True(form.Visible);
+
+            // A relative path goes to the address configured for the request's feature.
+            string diagnostic = File.ReadAllLines(Path.Combine(Application.StartupPath, "setting.ini")).First(l => l.StartsWith("diagnostic=")).Substring(11);
+            DosUrlConfig.urlDic["DiagnosticOnline"] = diagnostic;
+            try
+            {
+                MainForm.DosSend(new JObject { { "method", "POST" }, { "urlRelatviePath", "/task/1012" }, { "form", new JArray(new JObject { { "type", "text" }, { "name", "taskId" }, { "value", "1012" } }) }, { "expectReturnType", "text" } }.ToString());
+                Assert.Equal("/diagnostic/task/1012", (string)JObject.Parse(Priv.Get<string>(typeof(ImmoProgClass), "dosBackText"))["path"]);
+            }
+            finally
+            {
+                DosUrlConfig.urlDic.Clear();
+            }
         }
 
         [Fact]

@@ -69,6 +69,10 @@ namespace 防盗编程器.Tests
             List("modelListBox").SelectedItem = "Q5 8R 2009-2016";
             Assert.Empty(Items(List("engineListBox")));
             Assert.Equal("Bosch MED17.1.1", List("ecuListBox").SelectedItem);
+            // Taking the selection off the model and the brand (Ctrl+click) leaves the lists as they are.
+            List("modelListBox").SelectedIndex = -1;
+            List("BrandListBox").SelectedIndex = -1;
+            Assert.Equal("Bosch MED17.1.1", List("ecuListBox").SelectedItem);
         }
 
         [Fact]

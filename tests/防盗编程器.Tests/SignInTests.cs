@@ -180,7 +180,8 @@ namespace 防盗编程器.Tests
             {
                 accountEncry = accountEncry.Replace("**", "*");
             }
-            return accountEncry.Replace("*", ".*");
+            accountEncry = accountEncry.Replace("*", ".*");
+            return "^" + Regex.Escape(accountEncry).Replace("\\.\\*", ".*") + "$";
         }
 
         [Fact]

@@ -89,8 +89,7 @@ namespace 防盗编程器.dos
             }
             catch (Exception e)
             {
-
-
+                return -1;
             }
 
             return 0;
