@@ -289,12 +289,13 @@ namespace 联网
         }
 
         /// <summary>
-        /// A null or empty map is ignored and keeps the current configs. Otherwise the caller's
-        /// dictionary becomes the live instance, so later changes on either side are shared.
+        /// A null or empty map, or the map already held, is ignored and keeps the current configs.
+        /// Otherwise the caller's dictionary becomes the live instance, so later changes on either
+        /// side are shared.
         /// </summary>
         public void setConfigs(Dictionary<String, String> configs)
         {
-            if (configs != null && configs.Count > 0)
+            if (configs != null && configs.Count > 0 && configs != this.configs)
             {
                 this.configs.Clear();
                 this.configs = configs;
@@ -315,12 +316,12 @@ namespace 联网
         }
 
         /// <summary>
-        /// The rules match setConfigs. An empty list leaves the existing parameters, and a
-        /// non-empty list is adopted by reference rather than copied.
+        /// The rules match setConfigs. An empty list, or the list already held, leaves the existing
+        /// parameters, and any other non-empty list is adopted by reference rather than copied.
         /// </summary>
         public void setUrlParameters(List<KeyValuePair<String, String>> urlParameters)
         {
-            if (urlParameters != null && urlParameters.Count > 0)
+            if (urlParameters != null && urlParameters.Count > 0 && urlParameters != this.urlParameters)
             {
                 this.urlParameters.Clear();
                 this.urlParameters = urlParameters;
@@ -489,12 +490,12 @@ namespace 联网
         }
 
         /// <summary>
-        /// An empty or null list leaves the current items unchanged. Clearing the form therefore
-        /// needs getFormItems().Clear().
+        /// An empty or null list, or the list already held, leaves the current items unchanged.
+        /// Clearing the form therefore needs getFormItems().Clear().
         /// </summary>
         public void setFormItems(List<TypeNameValue> formItems)
         {
-            if (formItems != null && formItems.Count > 0)
+            if (formItems != null && formItems.Count > 0 && formItems != this.formItems)
             {
                 this.formItems.Clear();
                 this.formItems = formItems;
@@ -514,7 +515,8 @@ namespace 联网
         /// <summary>
         /// The getters run in this order, so the "method" written here is the value getMethod
         /// returns. Empty configs, URL parameter and header collections are left out of the JSON
-        /// entirely. A null body is written as an explicit null.
+        /// entirely. A null body is written as an explicit null, any other as a one-element array,
+        /// as parseDosRequestJson reads it.
         /// </summary>
         public String toJsonString()
         {
@@ -604,7 +606,7 @@ namespace 联网
                 requestBodyObject["name"] = requestBodyName;
                 requestBodyObject["value"] = requestBodyValue;
                
-                json["requestBody"] = requestBodyObject;
+                json["requestBody"] = new JArray(requestBodyObject);
             }
 
 

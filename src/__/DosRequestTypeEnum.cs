@@ -31,11 +31,10 @@ namespace 联网
 
 
         /// <summary>
-        /// Only the first five types can be looked up. START_ACTIVITY and OPEN_UI are not in this
-        /// array.
+        /// Every type above can be looked up, START_ACTIVITY and OPEN_UI included.
         /// </summary>
         private static DosRequestTypeEnum[] values = {
-        URL_WEB_VIEW, URL_ONLY, URL_JAVA, FORM_POST, BODY_POST
+        URL_WEB_VIEW, URL_ONLY, URL_JAVA, FORM_POST, BODY_POST, START_ACTIVITY, OPEN_UI
     };
 
         /**

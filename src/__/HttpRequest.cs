@@ -424,8 +424,8 @@ namespace 联网
 
         /// <summary>
         /// Returns the text after the first "=" that follows "charset" (case-insensitive search),
-        /// trimmed and lower-cased, e.g. "text/html; charset=UTF-8" gives "utf-8". Null or blank
-        /// input, no "charset", or no "=" after it gives null.
+        /// trimmed and lower-cased, e.g. "text/html; charset=UTF-8; q=1" gives "utf-8". Null or
+        /// blank input, no "charset", or no "=" after it gives null; an empty value gives "".
         /// </summary>
         public static String getCharset(String contentType)
         {
@@ -445,13 +445,13 @@ namespace 联网
             }
             if (start > -1)
             {
-                // The end is the first space found from three characters past the value start. ";"
-                // is looked for only when no such space exists; otherwise the value runs to the
-                // end of the string.
-                int end = contentType.IndexOf(" ", start + 3);
+                // The end is the first ";" found from three characters past the value start (or
+                // from the end of a shorter string). A space is looked for only when no such ";"
+                // exists; otherwise the value runs to the end of the string.
+                int end = contentType.IndexOf(";", Math.Min(start + 3, contentType.Length));
                 if (end <= -1)
                 {
-                    end = contentType.IndexOf(";", start + 3);
+                    end = contentType.IndexOf(" ", Math.Min(start + 3, contentType.Length));
                     if (end <= -1)
                     {
                         end = contentType.Length;
@@ -669,13 +669,13 @@ namespace 联网
         }
 
         /// <summary>
-        /// Null or empty input is ignored and the current dictionary kept. Otherwise the old
-        /// dictionary is cleared, which any caller still holding it will see, and the given one is
-        /// adopted by reference.
+        /// Null or empty input, or the dictionary already held, is ignored and the current
+        /// dictionary kept. Otherwise the old dictionary is cleared, which any caller still holding
+        /// it will see, and the given one is adopted by reference.
         /// </summary>
         public void setRequestHeaders(Dictionary<string, List<string>> requestHeaders)
         {
-            if (requestHeaders != null && requestHeaders.Count > 0)
+            if (requestHeaders != null && requestHeaders.Count > 0 && requestHeaders != this.requestHeaders)
             {
                 this.requestHeaders.Clear();
                 this.requestHeaders = requestHeaders;
@@ -893,12 +893,12 @@ namespace 联网
             return formItems;
         }
         /// <summary>
-        /// Null or empty input is ignored, so this setter cannot empty the list. Otherwise the old
-        /// list is cleared and the caller's list is kept by reference.
+        /// Null or empty input, or the list already held, is ignored, so this setter cannot empty
+        /// the list. Otherwise the old list is cleared and the caller's list is kept by reference.
         /// </summary>
         public void setFormItems(List<TypeNameValue> formItems)
         {
-            if (formItems != null && formItems.Count > 0)
+            if (formItems != null && formItems.Count > 0 && formItems != this.formItems)
             {
                 this.formItems.Clear();
                 this.formItems = formItems;

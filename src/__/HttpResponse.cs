@@ -44,7 +44,9 @@ namespace 联网 {
         public HttpResponse(int httpStatusCode, String returnType) : this() {
             this.httpStatusCode = httpStatusCode;
             HttpReturnTypeEnum rcte = HttpReturnTypeEnum.toHttpReturnTypeEnum(returnType);
-            this.returnType = rcte.getHttpReturnType();
+            if (rcte != null) {
+                this.returnType = rcte.getHttpReturnType();
+            }
         }
 
         public int getHttpStatusCode() {
@@ -158,7 +160,7 @@ namespace 联网 {
                     foreach (string itemVal in item.Value) {
                         irvs.Append(',').Append(itemVal);
                     }
-                    if (irvs.Length >= 2) {
+                    if (irvs.Length >= 1) {
                         irvs.Remove(0, 1);
                     }
                     String key = item.Key == null ? "null" : item.Key.ToLower();
@@ -206,7 +208,7 @@ namespace 联网 {
                 irvs.Append(',').Append(item);
             }
             // Drops the leading comma left by the join loop.
-            if (irvs.Length >= 2) {
+            if (irvs.Length >= 1) {
                 irvs.Remove(0, 1);
             }
             return irvs.ToString();
@@ -238,8 +240,8 @@ namespace 联网 {
         }
 
         /// <summary>
-        /// Header value lists are copied as JSON arrays; returnValue is stored as its ToString
-        /// text.
+        /// Header value lists are copied as JSON arrays, and null lists are skipped; returnValue is
+        /// stored as its ToString text.
         /// </summary>
         public String ToJsonString() {
             JObject jRoot = new JObject();
@@ -252,6 +254,9 @@ namespace 联网 {
             JObject jHeader = new JObject();
             if (responseHeaders != null) {
                 foreach (KeyValuePair<string, List<string>> item in responseHeaders) {
+                    if (item.Value == null) {
+                        continue;
+                    }
                     JArray hArr = new JArray();
                     foreach (string hArrItem in item.Value) {
                         hArr.Add(hArrItem);

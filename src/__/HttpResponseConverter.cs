@@ -41,7 +41,8 @@ namespace 联网 {
                         })).ToString();
                     } else if (HttpReturnTypeEnum.INPUT_STREAM.getHttpReturnType().Equals(returnType, StringComparison.OrdinalIgnoreCase)) {
                         // Stream bytes are decoded with the charset from Content-Type, otherwise
-                        // with StrUtil.CHAR_SET_NAME; empty or missing bytes give "".
+                        // with StrUtil.CHAR_SET_NAME, and labelled as text; empty or missing bytes
+                        // give "".
                         byte[] bytes = httpResponse.getReturnValue() as byte[];
                         int length = bytes == null ? -1 : bytes.Length;
                         String content = "";
@@ -54,7 +55,7 @@ namespace 联网 {
                             }
                         }
                         returnValue = ((new JObject() {
-                            { "code",HttpReturnCodeUtil.OK.getReturnCodeStr()},{"message",HttpReturnCodeUtil.OK.getReasonPhrase()},{"returnType",HttpReturnTypeEnum.BASE64_URL.getHttpReturnType()},{"data",content},{"httpStatusCode",httpStatusCode}
+                            { "code",HttpReturnCodeUtil.OK.getReturnCodeStr()},{"message",HttpReturnCodeUtil.OK.getReasonPhrase()},{"returnType",HttpReturnTypeEnum.TEXT.getHttpReturnType()},{"data",content},{"httpStatusCode",httpStatusCode}
                         })).ToString();
                     } else if (HttpReturnTypeEnum.BASE64_MIME.getHttpReturnType().Equals(returnType, StringComparison.OrdinalIgnoreCase) || HttpReturnTypeEnum.BASE64_MIME.getHttpReturnType().Equals(returnType, StringComparison.OrdinalIgnoreCase) || HttpReturnTypeEnum.BASE64_URL.getHttpReturnType().Equals(returnType, StringComparison.OrdinalIgnoreCase)) {
                         returnValue = ((new JObject() {

@@ -77,6 +77,10 @@ namespace 防盗编程器.Tests
             Assert.Equal(3000, r.getConnectTimeout());
             Assert.Equal(new[] { "Text:taskId=7", "File:log=/tmp/a.log" }, r.getFormItems().Select(i => i.getType() + ":" + i.getName() + "=" + i.getValue()));
             Assert.Equal("FormPost", r.getRequestType());
+
+            r.setRequestBody("Text", "{\"k\":1}");
+            DosHttpRequest back = MainForm.parseDosRequestJson(r.toJsonString());
+            Assert.Equal(r.toJsonString(), back.toJsonString());
         }
 
         [Fact]
@@ -87,6 +91,7 @@ namespace 防盗编程器.Tests
             DosHttpRequest r = DosHttpBusiness.ToDosHttpRequest(buffer).Single();
             Assert.Equal(new[] { "svc", "5000", "a b", "k=v", "x=y", "file", "file" }, new[] { r.getServiceCode(), r.getConnectTimeout().ToString(), r.getHeaders()["X-A"][0],
                 r.getUrlParameters()[0].Key + "=" + r.getUrlParameters()[0].Value, r.getRequestBody().getValue(), r.getExpectReturnType(), r.getReturnFilePath() });
+            Assert.Equal(new[] { DosRequestTypeEnum.START_ACTIVITY, DosRequestTypeEnum.OPEN_UI }, new[] { "StartActivity", "openUi" }.Select(DosRequestTypeEnum.toDosRequestTypeEnum));
 
             DosHttpRequest back = DosHttpBusiness.ToDosHttpRequest(DosHttpBusiness.DosHttpRequestToBufferByteArr(r)).Single();
             Assert.Equal(DosHttpBusiness.ToDosHttpRequestBufferStr(r), DosHttpBusiness.ToDosHttpRequestBufferStr(back));
@@ -212,10 +217,17 @@ namespace 防盗编程器.Tests
         [InlineData(200, "base64Mime", "QQ==", null, "1000200", "QQ==")]
         [InlineData(404, "text", "nope", null, "1000404", null)]
         [InlineData(200, "text", "hello", "1000401", "1000401", null)]
+        [InlineData(200, "text", "hello", "", null, "hello")]
+        [InlineData(200, "inputStream", "中文", null, "1000200", "中文")]
         [InlineData(500, "text", "{\"code\":\"9\"}", null, "9", null)]
         public void AiConvert_ByReturnTypeAndStatus(int status, string returnType, string value, string codeHeader, string code, string data)
         {
-            string result = HttpResponseConverter.aiConvert(Response(status, returnType, returnType == "byteArr" ? (object)new byte[] { 1, 2, 3 } : value, codeHeader));
+            HttpResponse response = Response(status, returnType, returnType == "byteArr" ? (object)new byte[] { 1, 2, 3 } : returnType == "inputStream" ? Encoding.UTF8.GetBytes(value) : (object)value, codeHeader);
+            if (returnType == "inputStream")
+            {
+                response.setResponseHeaders(new Dictionary<string, List<string>> { { HttpHeaders.CONTENT_TYPE, new List<string> { "text/plain; charset=utf-8; format=flowed" } } });
+            }
+            string result = HttpResponseConverter.aiConvert(response);
             if (code == null)
             {
                 Assert.Equal(value, result);
@@ -224,6 +236,10 @@ namespace 防盗编程器.Tests
             JObject json = JObject.Parse(result);
             Assert.Equal(code, (string)json["code"]);
             Assert.Equal(data, (string)json["data"]);
+            if (returnType == "inputStream")
+            {
+                Assert.Equal("text", (string)json["returnType"]);
+            }
         }
 
         [Fact]
@@ -253,6 +269,7 @@ namespace 防盗编程器.Tests
             {
                 request.getFormItems().Add(new TypeNameValue("a", "1"));
                 request.getFormItems().Add(new TypeNameValue("b", "x y&z"));
+                request.setFormItems(request.getFormItems());
             }
             if (kind == "multipart")
             {
