@@ -11,7 +11,7 @@ using 防盗编程器;
 public class CustomMessageBox : Form
 {
     FuncRoundPanel panel;
-    Label titleLable;
+    Label titleLabel;
     Button closeButton;
     LabelEx messageLabel;
     RichTextBox messageRichTextBox;
@@ -53,28 +53,28 @@ public class CustomMessageBox : Form
         panel.End_bgcolor = Color.FromArgb(22, 79, 122);
         // The panel and the title label share the drag handlers, so dragging on the title text
         // also moves the form.
-        panel.MouseDown += panel1_MouseDown;
-        panel.MouseMove += panel1_MouseMove;
-        panel.MouseUp += panel1_MouseUp;
+        panel.MouseDown += panel_MouseDown;
+        panel.MouseMove += panel_MouseMove;
+        panel.MouseUp += panel_MouseUp;
 
-        titleLable = new System.Windows.Forms.Label();
-        titleLable.AutoSize = true;
-        titleLable.Text = title;
+        titleLabel = new System.Windows.Forms.Label();
+        titleLabel.AutoSize = true;
+        titleLabel.Text = title;
         if (arFlag)
         {
-            titleLable.RightToLeft = RightToLeft.Yes;
+            titleLabel.RightToLeft = RightToLeft.Yes;
             // U+200F is the right-to-left mark. Once the control itself is set to right-to-left,
             // the mark is stripped from the shown text.
             title = title.Replace("\u200F", "");
-            titleLable.Text = title;
+            titleLabel.Text = title;
         }
-        titleLable.Font = new System.Drawing.Font("Lucida Sans Unicode", 14F, System.Drawing.FontStyle.Bold);
-        titleLable.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
-        panel.Controls.Add(titleLable);
-        titleLable.Location = new System.Drawing.Point(0, 9);
-        titleLable.MouseDown += panel1_MouseDown;
-        titleLable.MouseMove += panel1_MouseMove;
-        titleLable.MouseUp += panel1_MouseUp;
+        titleLabel.Font = new System.Drawing.Font("Lucida Sans Unicode", 14F, System.Drawing.FontStyle.Bold);
+        titleLabel.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
+        panel.Controls.Add(titleLabel);
+        titleLabel.Location = new System.Drawing.Point(0, 9);
+        titleLabel.MouseDown += panel_MouseDown;
+        titleLabel.MouseMove += panel_MouseMove;
+        titleLabel.MouseUp += panel_MouseUp;
 
         closeButton = new System.Windows.Forms.Button();
         closeButton.Font = new System.Drawing.Font("Lucida Sans Unicode", 12F);
@@ -86,8 +86,8 @@ public class CustomMessageBox : Form
         closeButton.BackgroundImage = global::防盗编程器.Properties.Resources.操作键_删除_2x;
         closeButton.BackgroundImageLayout = ImageLayout.Center;
         // Swaps the close icon on hover and back on leave.
-        closeButton.MouseEnter += button1_MouseEnter;
-        closeButton.MouseLeave += button1_MouseLeave;
+        closeButton.MouseEnter += closeButton_MouseEnter;
+        closeButton.MouseLeave += closeButton_MouseLeave;
         closeButton.FlatStyle = FlatStyle.Flat;
         closeButton.FlatAppearance.BorderSize = 0;
         closeButton.Location = new System.Drawing.Point(this.Width - closeButton.Width - 10, 9);
@@ -97,10 +97,10 @@ public class CustomMessageBox : Form
         // bar are widened to fit them plus 5. The close button then sits 40 from the right edge,
         // which is its 32 width plus an 8 margin. A 320-wide title gives a width of 357 and a
         // button at 317.
-        if (titleLable.Width + closeButton.Width > this.Width - 5)
+        if (titleLabel.Width + closeButton.Width > this.Width - 5)
         {
-            this.Width = titleLable.Width + closeButton.Width + 5;
-            panel.Width = titleLable.Width + closeButton.Width + 5;
+            this.Width = titleLabel.Width + closeButton.Width + 5;
+            panel.Width = titleLabel.Width + closeButton.Width + 5;
             closeButton.Location = new System.Drawing.Point(panel.Width - 40, 9);
         }
 
@@ -234,26 +234,26 @@ public class CustomMessageBox : Form
         panel.LinearGradient = true;
         panel.Begin_bgcolor = Color.FromArgb(26, 156, 218);
         panel.End_bgcolor = Color.FromArgb(22, 79, 122);
-        panel.MouseDown += panel1_MouseDown;
-        panel.MouseMove += panel1_MouseMove;
-        panel.MouseUp += panel1_MouseUp;
+        panel.MouseDown += panel_MouseDown;
+        panel.MouseMove += panel_MouseMove;
+        panel.MouseUp += panel_MouseUp;
 
-        titleLable = new System.Windows.Forms.Label();
-        titleLable.AutoSize = true;
-        titleLable.Text = title;
+        titleLabel = new System.Windows.Forms.Label();
+        titleLabel.AutoSize = true;
+        titleLabel.Text = title;
         if (arFlag)
         {
-            titleLable.RightToLeft = RightToLeft.Yes;
+            titleLabel.RightToLeft = RightToLeft.Yes;
             title = title.Replace("\u200F", "");
-            titleLable.Text = title;
+            titleLabel.Text = title;
         }
-        titleLable.Font = new System.Drawing.Font("Lucida Sans Unicode", 18F, System.Drawing.FontStyle.Bold);
-        titleLable.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
-        panel.Controls.Add(titleLable);
-        titleLable.Location = new System.Drawing.Point(0, 9);
-        titleLable.MouseDown += panel1_MouseDown;
-        titleLable.MouseMove += panel1_MouseMove;
-        titleLable.MouseUp += panel1_MouseUp;
+        titleLabel.Font = new System.Drawing.Font("Lucida Sans Unicode", 18F, System.Drawing.FontStyle.Bold);
+        titleLabel.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
+        panel.Controls.Add(titleLabel);
+        titleLabel.Location = new System.Drawing.Point(0, 9);
+        titleLabel.MouseDown += panel_MouseDown;
+        titleLabel.MouseMove += panel_MouseMove;
+        titleLabel.MouseUp += panel_MouseUp;
 
         closeButton = new System.Windows.Forms.Button();
         closeButton.Font = new System.Drawing.Font("Lucida Sans Unicode", 12F);
@@ -261,17 +261,17 @@ public class CustomMessageBox : Form
         closeButton.Size = new System.Drawing.Size(32, 32);
         closeButton.BackgroundImage = global::防盗编程器.Properties.Resources.操作键_删除_2x;
         closeButton.BackgroundImageLayout = ImageLayout.Center;
-        closeButton.MouseEnter += button1_MouseEnter;
-        closeButton.MouseLeave += button1_MouseLeave;
+        closeButton.MouseEnter += closeButton_MouseEnter;
+        closeButton.MouseLeave += closeButton_MouseLeave;
         closeButton.FlatStyle = FlatStyle.Flat;
         closeButton.FlatAppearance.BorderSize = 0;
         closeButton.Location = new System.Drawing.Point(260, 9);
         closeButton.UseVisualStyleBackColor = true;
 
-        if (titleLable.Width + closeButton.Width > 298)
+        if (titleLabel.Width + closeButton.Width > 298)
         {
-            this.Width = titleLable.Width + closeButton.Width + 5;
-            panel.Width = titleLable.Width + closeButton.Width + 5;
+            this.Width = titleLabel.Width + closeButton.Width + 5;
+            panel.Width = titleLabel.Width + closeButton.Width + 5;
             closeButton.Location = new System.Drawing.Point(panel.Width - 40, 9);
         }
 
@@ -340,10 +340,10 @@ public class CustomMessageBox : Form
     /// <param name="cancelButtonText">取消按钮内容</param>
     /// <param name="arFlag">是否从右往左</param>
     /// <param name="selectText">选中高亮颜色的文字</param>
-    /// <param name="textSeletColor">高亮颜色</param>
+    /// <param name="textSelectColor">高亮颜色</param>
     /// <param name="buttons">消息框按钮类型</param>
     public CustomMessageBox(string title, string message, string okButtonText, string cancelButtonText, bool arFlag,
-                            string selectText, System.Drawing.Color textSeletColor,
+                            string selectText, System.Drawing.Color textSelectColor,
                             MessageBoxButtons buttons = MessageBoxButtons.OKCancel)
     {
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
@@ -364,26 +364,26 @@ public class CustomMessageBox : Form
         panel.LinearGradient = true;
         panel.Begin_bgcolor = Color.FromArgb(26, 156, 218);
         panel.End_bgcolor = Color.FromArgb(22, 79, 122);
-        panel.MouseDown += panel1_MouseDown;
-        panel.MouseMove += panel1_MouseMove;
-        panel.MouseUp += panel1_MouseUp;
+        panel.MouseDown += panel_MouseDown;
+        panel.MouseMove += panel_MouseMove;
+        panel.MouseUp += panel_MouseUp;
 
-        titleLable = new System.Windows.Forms.Label();
-        titleLable.AutoSize = true;
-        titleLable.Text = title;
+        titleLabel = new System.Windows.Forms.Label();
+        titleLabel.AutoSize = true;
+        titleLabel.Text = title;
         if (arFlag)
         {
-            titleLable.RightToLeft = RightToLeft.Yes;
+            titleLabel.RightToLeft = RightToLeft.Yes;
             title = title.Replace("\u200F", "");
-            titleLable.Text = title;
+            titleLabel.Text = title;
         }
-        titleLable.Font = new System.Drawing.Font("Lucida Sans Unicode", 14F, System.Drawing.FontStyle.Bold);
-        titleLable.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
-        panel.Controls.Add(titleLable);
-        titleLable.Location = new System.Drawing.Point(0, 9);
-        titleLable.MouseDown += panel1_MouseDown;
-        titleLable.MouseMove += panel1_MouseMove;
-        titleLable.MouseUp += panel1_MouseUp;
+        titleLabel.Font = new System.Drawing.Font("Lucida Sans Unicode", 14F, System.Drawing.FontStyle.Bold);
+        titleLabel.ForeColor = System.Drawing.SystemColors.ButtonHighlight;
+        panel.Controls.Add(titleLabel);
+        titleLabel.Location = new System.Drawing.Point(0, 9);
+        titleLabel.MouseDown += panel_MouseDown;
+        titleLabel.MouseMove += panel_MouseMove;
+        titleLabel.MouseUp += panel_MouseUp;
 
         closeButton = new System.Windows.Forms.Button();
         closeButton.Font = new System.Drawing.Font("Lucida Sans Unicode", 12F);
@@ -392,17 +392,17 @@ public class CustomMessageBox : Form
         closeButton.BackColor = Color.Transparent;
         closeButton.BackgroundImage = global::防盗编程器.Properties.Resources.操作键_删除_2x;
         closeButton.BackgroundImageLayout = ImageLayout.Center;
-        closeButton.MouseEnter += button1_MouseEnter;
-        closeButton.MouseLeave += button1_MouseLeave;
+        closeButton.MouseEnter += closeButton_MouseEnter;
+        closeButton.MouseLeave += closeButton_MouseLeave;
         closeButton.FlatStyle = FlatStyle.Flat;
         closeButton.FlatAppearance.BorderSize = 0;
         closeButton.Location = new System.Drawing.Point(this.Width - closeButton.Width - 10, 9);
         closeButton.UseVisualStyleBackColor = true;
 
-        if (titleLable.Width + closeButton.Width > this.Width - 5)
+        if (titleLabel.Width + closeButton.Width > this.Width - 5)
         {
-            this.Width = titleLable.Width + closeButton.Width + 5;
-            panel.Width = titleLable.Width + closeButton.Width + 5;
+            this.Width = titleLabel.Width + closeButton.Width + 5;
+            panel.Width = titleLabel.Width + closeButton.Width + 5;
             closeButton.Location = new System.Drawing.Point(panel.Width - 40, 9);
         }
 
@@ -432,7 +432,7 @@ public class CustomMessageBox : Form
         foreach (int item in selectIndexList)
         {
             messageRichTextBox.Select(item, selectText.Length);
-            messageRichTextBox.SelectionColor = textSeletColor;
+            messageRichTextBox.SelectionColor = textSelectColor;
         }
 
         // Measures the word-wrapped height at the box width. The box only ever grows from 70 and
@@ -541,7 +541,7 @@ public class CustomMessageBox : Form
     }
     #region 实现窗体拖动事件
 
-    private void panel1_MouseDown(object sender, MouseEventArgs e)
+    private void panel_MouseDown(object sender, MouseEventArgs e)
     {
         // A maximized form is not dragged.
         if (this.WindowState == FormWindowState.Maximized)
@@ -550,12 +550,12 @@ public class CustomMessageBox : Form
         this.moving = true;
     }
 
-    private void panel1_MouseUp(object sender, MouseEventArgs e)
+    private void panel_MouseUp(object sender, MouseEventArgs e)
     {
         this.moving = false;
     }
 
-    private void panel1_MouseMove(object sender, MouseEventArgs e)
+    private void panel_MouseMove(object sender, MouseEventArgs e)
     {
         if (e.Button == MouseButtons.Left && this.moving)
         {
@@ -563,8 +563,8 @@ public class CustomMessageBox : Form
             // release, so this is the pointer's offset from the press point. Moving the form by it
             // keeps the pointer over the same spot: pressed at (50,20), now at (55,18), so the
             // form moves by (5,-2).
-            Point mYpos = new Point(e.Location.X - oldMousePosition.X, e.Location.Y - oldMousePosition.Y);
-            this.Location += new System.Drawing.Size(mYpos);
+            Point offset = new Point(e.Location.X - oldMousePosition.X, e.Location.Y - oldMousePosition.Y);
+            this.Location += new System.Drawing.Size(offset);
         }
     }
 
@@ -574,7 +574,7 @@ public class CustomMessageBox : Form
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void button1_MouseEnter(object sender, EventArgs e)
+    private void closeButton_MouseEnter(object sender, EventArgs e)
     {
         (sender as Button).BackgroundImage = global::防盗编程器.Properties.Resources.操作键_删除鼠标选中_2x;
     }
@@ -584,7 +584,7 @@ public class CustomMessageBox : Form
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void button1_MouseLeave(object sender, EventArgs e)
+    private void closeButton_MouseLeave(object sender, EventArgs e)
     {
         (sender as Button).BackgroundImage = global::防盗编程器.Properties.Resources.操作键_删除_2x;
     }
@@ -623,6 +623,5 @@ public class LabelEx : Label
         using (SolidBrush brush = new SolidBrush(ForeColor))
         using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip))
             e.Graphics.DrawString(Text, Font, brush, rect, format);
-        return;
     }
 }
