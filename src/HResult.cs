@@ -28,10 +28,10 @@ namespace 防盗编程器
 
         /// <summary>0x000004C7 ERROR_CANCELLED.</summary>
         Win32ErrorCanceled = 1223,
-        /// <summary>0x800704C7 HRESULT_FROM_WIN32), (ERROR_CANCELLED.</summary>
+        /// <summary>0x800704C7 HRESULT_FROM_WIN32(ERROR_CANCELLED).</summary>
         Canceled = unchecked((int)0x800704C7),
 
-        /// <summary>0x800700AA HRESULT_FROM_WIN32), (ERROR_BUSY.</summary>
+        /// <summary>0x800700AA HRESULT_FROM_WIN32(ERROR_BUSY).</summary>
         ResourceInUse = unchecked((int)0x800700AA),
         /// <summary>0x80030005 STG_E_ACCESSDENIED.</summary>
         AccessDenied = unchecked((int)0x80030005)

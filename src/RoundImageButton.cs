@@ -194,7 +194,7 @@ namespace 防盗编程器
             // UserPaint with AllPaintingInWmPaint and double buffering means OnPaint draws the
             // whole face without flicker. ResizeRedraw repaints on every size change.
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor
-                | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
+                | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
         }
 
         /// <summary>
@@ -340,9 +340,9 @@ namespace 防盗编程器
         /// <summary>
         /// 深色浅色转换 
         /// </summary>
-        public void SetColor(bool abc)
+        public void SetColor(bool green)
         {
-            colorFlag = abc;
+            colorFlag = green;
             if (ControlState!=ControlState.Normal)
             {
                 if (colorFlag)
