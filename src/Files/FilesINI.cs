@@ -32,7 +32,7 @@ namespace Files
             // The buffer is 255 characters, so longer values come back cut short. A missing key or
             // file returns "" rather than throwing.
             System.Text.StringBuilder tmpString = new System.Text.StringBuilder(255);
-            int i = GetPrivateProfileString(section, key, "", tmpString, 255, path);
+            GetPrivateProfileString(section, key, "", tmpString, 255, path);
             return tmpString.ToString();
         }
 

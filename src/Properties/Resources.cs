@@ -3,7 +3,7 @@ using System.Drawing;
 namespace 防盗编程器.Properties
 {
     /// <summary>
-    /// The images the program names. The first commit does not hold the image files, so each one is
+    /// The images the program names. Their image files are not part of the project, so each one is
     /// a blank (transparent) placeholder of its size.
     /// </summary>
     internal class Resources
