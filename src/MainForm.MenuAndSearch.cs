@@ -89,7 +89,7 @@ namespace 防盗编程器
         private string mallStr;
         private string getSerialNoFail;
         private string tipStrConnectedSuccess;
-        private string tipStrNotConenected;
+        private string tipStrNotConnected;
         private string tipStrConfirmConnect;
 
         private ImmoProgClass.CallbackGetLanIndex CGetLanIndex1;
@@ -147,7 +147,7 @@ namespace 防盗编程器
             return clearListBox(BrandListBox);
         }
 
-        public int ClearModeListBox()
+        public int ClearModelListBox()
         {
             return clearListBox(modelListBox);
         }
@@ -210,7 +210,7 @@ namespace 防盗编程器
             warningStr = lan("warningStr");
             getSerialNoFail = lan("getSerialNoFail");
             tipStrConnectedSuccess = lan("tipStrConnectedSuccess");
-            tipStrNotConenected = lan("tipStrNotConenected");
+            tipStrNotConnected = lan("tipStrNotConenected");
             tipStrConfirmConnect = lan("tipStrConfirmConnect");
         }
 

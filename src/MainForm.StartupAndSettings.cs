@@ -71,7 +71,7 @@ namespace 防盗编程器
                 {
                     Delay(1000);
                     ImmoProgClass.closeWaitForm();
-                    DialogResult dlgResult = new CustomMessageBox(tipStrNotConenected, tipStrConfirmConnect, retryStr, cancelStr, (lanStr == "ar"), MessageBoxButtons.OKCancel, false).ShowDialog();
+                    DialogResult dlgResult = new CustomMessageBox(tipStrNotConnected, tipStrConfirmConnect, retryStr, cancelStr, (lanStr == "ar"), MessageBoxButtons.OKCancel, false).ShowDialog();
                     if (DialogResult.Cancel == dlgResult)
                     {
                         return;
@@ -202,9 +202,9 @@ namespace 防盗编程器
                         {
                             loginflag = false;
                             ImmoProgClass.closeWaitForm();
-                            LoginNew uware = new LoginNew(lanIndex);
-                            uware.setInfo(accountEncry, pwdEncry, email);
-                            uware.ShowDialog();
+                            LoginNew loginDlg = new LoginNew(lanIndex);
+                            loginDlg.setInfo(accountEncry, pwdEncry, email);
+                            loginDlg.ShowDialog();
                             CWaitForm(waitTitleStr, dealingData, false, 1);
                             ImmoProgClass.wwaitForm(waitTitleStr, dealingData, false, 1);
                         }
@@ -249,10 +249,10 @@ namespace 防盗编程器
                     else
                     {
                         usePwdFlag = false;
-                        LoginNew uware = new LoginNew(lanIndex);
-                        uware.setInfo(accountEncry, pwdEncry, email);
+                        LoginNew loginDlg = new LoginNew(lanIndex);
+                        loginDlg.setInfo(accountEncry, pwdEncry, email);
                         ImmoProgClass.closeWaitForm();
-                        uware.ShowDialog();
+                        loginDlg.ShowDialog();
                         CWaitForm(waitTitleStr, dealingData, false, 1);
                         ImmoProgClass.wwaitForm(waitTitleStr, dealingData, false, 1);
                     }
@@ -313,9 +313,9 @@ namespace 防盗编程器
                 curJwi = "";
                 curExp = 0;
                 curCc = "";
-                LoginNew locknewdlg = new LoginNew(lanIndex);
+                LoginNew loginDlg = new LoginNew(lanIndex);
                 ImmoProgClass.closeWaitForm();
-                locknewdlg.ShowDialog();
+                loginDlg.ShowDialog();
                 validDsFlag = true;
                 CWaitForm(waitTitleStr, dealingData, false, 1);
                 ImmoProgClass.wwaitForm(waitTitleStr, dealingData, false, 1);
@@ -352,9 +352,9 @@ namespace 防盗编程器
                         string pwdEncry = "";
                         string email = "";
                         activation.getAccountBySn(curSerialNo, ref accountEncry, ref pwdEncry, ref email, this.Text);
-                        LoginNew locknewdlg = new LoginNew(lanIndex);
-                        locknewdlg.setInfo(accountEncry, pwdEncry, email);
-                        locknewdlg.ShowDialog();
+                        LoginNew loginDlg = new LoginNew(lanIndex);
+                        loginDlg.setInfo(accountEncry, pwdEncry, email);
+                        loginDlg.ShowDialog();
                         if (login.getRegisteredProductsForPad(curCc, productType, tokenStr, ref invalid, false, curAccessToken, curJwi) != 0)
                         {
                             activationFlag = true;
@@ -424,35 +424,33 @@ namespace 防盗编程器
             CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(), CryptoStreamMode.Write);
             cs.Write(data, 0, data.Length);          //写入
             cs.FlushFinalBlock();
-            string ddd = Convert.ToBase64String(ms.ToArray());
+            string cipherText = Convert.ToBase64String(ms.ToArray());
 
             using (StreamWriter writer = new StreamWriter(userPath))
             {
-                writer.Write(ddd);
+                writer.Write(cipherText);
             }
             return 0;
         }
         private int writeData(string filePath, string text)
         {
-            string content = text;
-            byte[] data = System.Text.Encoding.Default.GetBytes(content);   //明文的byte[]
+            byte[] data = System.Text.Encoding.Default.GetBytes(text);   //明文的byte[]
 
             MemoryStream ms = new MemoryStream();        //加密后密文存放在这儿
             CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(), CryptoStreamMode.Write);
             cs.Write(data, 0, data.Length);          //写入
             cs.FlushFinalBlock();
-            string ddd = Convert.ToBase64String(ms.ToArray());
+            string cipherText = Convert.ToBase64String(ms.ToArray());
 
             using (StreamWriter writer = new StreamWriter(filePath))
             {
-                writer.Write(ddd);
+                writer.Write(cipherText);
             }
             return 0;
         }
         public string getEnText(string text)
         {
-            string content = text;
-            byte[] data = System.Text.Encoding.Default.GetBytes(content);   //明文的byte[]
+            byte[] data = System.Text.Encoding.Default.GetBytes(text);   //明文的byte[]
 
             MemoryStream ms = new MemoryStream();        //加密后密文存放在这儿
             CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(), CryptoStreamMode.Write);
@@ -599,11 +597,11 @@ namespace 防盗编程器
             CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(), CryptoStreamMode.Write);
             cs.Write(data, 0, data.Length);          //写入
             cs.FlushFinalBlock();
-            string ddd = Convert.ToBase64String(ms.ToArray());
+            string cipherText = Convert.ToBase64String(ms.ToArray());
 
             using (StreamWriter writer = new StreamWriter(searchKeyPath))
             {
-                writer.Write(ddd);
+                writer.Write(cipherText);
             }
             return 0;
         }

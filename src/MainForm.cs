@@ -82,7 +82,7 @@ namespace 防盗编程器
         public int InitBrand() /*核心菜单的树状选项代码段*/
         {
             ClearBrandListBox();
-            ClearModeListBox();
+            ClearModelListBox();
             ClearEngineListBox();
             ClearEcuListBox();
             int defBrandIndex = -1;
@@ -157,7 +157,7 @@ namespace 防盗编程器
         /// </summary>
         public int InitModel(string brand)      /*核心菜单的树状选项代码段*/
         {
-            ClearModeListBox();
+            ClearModelListBox();
             ClearEngineListBox();
             ClearEcuListBox();
 
@@ -723,10 +723,10 @@ namespace 防盗编程器
         /// hidden while the dialog is open and shown again afterwards. It reads curDlg, so it
         /// requires the main form to exist.
         /// </summary>
-        public static void CallToChildThread(object abc, string ecu, string param, uint taskId)
+        public static void CallToChildThread(object title, string ecu, string param, uint taskId)
         {
 
-            string brandModel = (string)abc;
+            string brandModel = (string)title;
             FunctionForm function = new FunctionForm(brandModel, param, taskId, 0, 14 == curDlg.lanIndex)
             { Text = brandModel, StartPosition = FormStartPosition.CenterParent };
 
@@ -736,8 +736,8 @@ namespace 防盗编程器
 
             function.SetLan(curDlg.lanIndex);
 
-            // Darkens the main form while the child dialog is open. Line 663 restores the normal
-            // background once the dialog returns.
+            // Darkens the main form while the child dialog is open. The normal background is
+            // restored once the dialog returns.
             curDlg.BackColor = Color.FromArgb(143, 143, 143);	//纯粹为了颜色过渡
             function.setECU(ecu);
             // The language is applied a second time after setECU, so any text set by setECU also
@@ -761,7 +761,7 @@ namespace 防盗编程器
         /// Reports whether the main form instance still exists and has not been disposed, for
         /// example after the user closed it directly.
         /// </summary>
-        public static bool ShowMainForm()
+        public static bool MainFormExists()
         {
             if (curDlg != null && !curDlg.IsDisposed)
             {// 注意防止用户直接关闭Form造成资源释放异常
@@ -956,8 +956,8 @@ namespace 防盗编程器
             {
                 // e.Location is relative to panel1, so the cursor's offset from where the drag
                 // began is how far the window moves.
-                Point newLocation = new Point(e.Location.X - this.oldMousePosition.X, e.Location.Y - this.oldMousePosition.Y);
-                Location += new Size(newLocation);
+                Point offset = new Point(e.Location.X - this.oldMousePosition.X, e.Location.Y - this.oldMousePosition.Y);
+                Location += new Size(offset);
             }
         }
 
@@ -1020,28 +1020,26 @@ namespace 防盗编程器
 
             string itemText = listbox.Items[e.Index].ToString();
 
-            Rectangle RectangleA = listbox.GetItemRectangle(e.Index);
+            Brush selectedBrush = new System.Drawing.SolidBrush(listItemColor);
 
-            Brush enterBrushBrush = new System.Drawing.SolidBrush(listItemColor);
-
-            StringFormat stringFomatA = new StringFormat();
-            stringFomatA.Alignment = StringAlignment.Near;
-            stringFomatA.LineAlignment = StringAlignment.Center;
+            StringFormat stringFormat = new StringFormat();
+            stringFormat.Alignment = StringAlignment.Near;
+            stringFormat.LineAlignment = StringAlignment.Center;
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                e.Graphics.FillRectangle(enterBrushBrush, e.Bounds);
+                e.Graphics.FillRectangle(selectedBrush, e.Bounds);
                 // The leading space pads the text off the left edge of the row.
-                e.Graphics.DrawString(" " + itemText, e.Font, Brushes.White, e.Bounds, stringFomatA);
+                e.Graphics.DrawString(" " + itemText, e.Font, Brushes.White, e.Bounds, stringFormat);
             }
             else
             {
                 e.Graphics.FillRectangle(Brushes.White, e.Bounds);
-                e.Graphics.DrawString(" " + itemText, e.Font, Brushes.Black, e.Bounds, stringFomatA);
+                e.Graphics.DrawString(" " + itemText, e.Font, Brushes.Black, e.Bounds, stringFormat);
             }
             e.DrawFocusRectangle();
-            enterBrushBrush.Dispose();
-            stringFomatA.Dispose();
+            selectedBrush.Dispose();
+            stringFormat.Dispose();
         }
         #endregion
 
