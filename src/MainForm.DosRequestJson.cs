@@ -151,7 +151,7 @@ namespace 防盗编程器
 					   || "b".Equals(jsonName, StringComparison.OrdinalIgnoreCase)){
 						if(entry.Value != null) {
 							// Every child calls setRequestBody in turn, so for an array only the
-							// last element's body is kept, as far as the setter shown here goes.
+							// last element's body is kept.
 							foreach(var entryParmBody in entry.Value.Children()) {
 								String type = entryParmBody.type;
 								String name = entryParmBody.name;

@@ -56,18 +56,11 @@ namespace 防盗编程器
                 {
                     return HttpReturnCodeUtil.PARAMETER_FORMAT_ERROR.ToJsonStr("returnFilePath Format Error: " + dosHttpRequest.getReturnFilePath());
                 }
-                dosHttpRequest.getServiceCode();
-                dosHttpRequest.getBizCode();
-                dosHttpRequest.getServiceVersion();
                 string serialNum = accessIdAndSignKeyInfo.getSerialNum();
                 string extra = "";
                 string fingerPrint = "";
                 bool byTimeStamp = true;
                 HttpRequest httpRequest = HttpRequestAndDosHttpRequestUtil.toHttpRequest(dosHttpRequest, byTimeStamp, diagnosticOnlineUrl, serialNum, extra, fingerPrint, accessIdAndSignKeyInfo);
-                if (httpRequest != null)
-                {
-                    httpRequest.getUrl();
-                }
                 // URL_ONLY answers with the built address in a one-element "data" array and sends
                 // nothing.
                 if (DosRequestTypeEnum.URL_ONLY.getRequestType().Equals(dosHttpRequest.getRequestType(), StringComparison.OrdinalIgnoreCase))

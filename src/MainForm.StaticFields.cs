@@ -1,11 +1,5 @@
 using System.Drawing;
-using System.Runtime.CompilerServices;
-using System.Web;
 using System.Windows.Forms;
-using log4net;
-using Microsoft.CSharp.RuntimeBinder;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using 联网;
 
 namespace 防盗编程器
