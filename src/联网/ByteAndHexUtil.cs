@@ -88,9 +88,9 @@ namespace 联网 {
         public static String hexsToAsciiChars(String hexs, String charsetName) {
             // A blank charset name gives null, and the overload called next then falls back to
             // StrUtil.CHAR_SET.
-            Encoding charset1 = (string.IsNullOrWhiteSpace(charsetName)) ? null
+            Encoding charset = (string.IsNullOrWhiteSpace(charsetName)) ? null
                     : Encoding.GetEncoding(charsetName);
-            return hexsToAsciiChars(hexs, charset1);
+            return hexsToAsciiChars(hexs, charset);
         }
 
         /*
@@ -297,17 +297,17 @@ namespace 联网 {
 		 * 将十六进制字符数组转换为16进制字符串
 		 * padding 两个字节对应的16进制字符串中间添加的字符串，可以是 空格、横线......
 		 */
-        public static String byteArrToHexstring(byte[] byteArr, String padding) {
-            return byteArrToHexOrDecimalstring(byteArr, 16, true, padding, false);
+        public static String byteArrToHexString(byte[] byteArr, String padding) {
+            return byteArrToHexOrDecimalString(byteArr, 16, true, padding, false);
         }
 
         /*
 		 * 将十六进制字符数组转换为16进制字符串
 		 * padding 两个字节对应的16进制字符串中间添加的字符串，可以是 空格、横线......
 		 */
-        public static String byteArrToHexstring(byte[] byteArr,
+        public static String byteArrToHexString(byte[] byteArr,
                 bool bracketAttached, String padding) {
-            return byteArrToHexOrDecimalstring(byteArr, 16, bracketAttached,
+            return byteArrToHexOrDecimalString(byteArr, 16, bracketAttached,
                     padding, false);
         }
 
@@ -315,8 +315,8 @@ namespace 联网 {
 		 * 将byte[]数组转为十进制数输出
 		 * padding 两个字节对应的十进制数输出 中间添加的字符串，可以是 空格、横线......
 		 */
-        public static String byteArrToDecimalstring(byte[] byteArr, String padding) {
-            return byteArrToHexOrDecimalstring(byteArr, 10, true, padding, false);
+        public static String byteArrToDecimalString(byte[] byteArr, String padding) {
+            return byteArrToHexOrDecimalString(byteArr, 10, true, padding, false);
         }
 
         /*
@@ -324,9 +324,9 @@ namespace 联网 {
 		 * padding 两个字节对应的十进制数输出 中间添加的字符串，可以是 空格、横线......
 		 * unsign 是否转为无符号整数 true-转为无符号整数 false-转为有符号整数
 		 */
-        public static String byteArrToDecimalstring(byte[] byteArr,
+        public static String byteArrToDecimalString(byte[] byteArr,
                 String padding, bool unsign) {
-            return byteArrToHexOrDecimalstring(byteArr, 10, true, padding, unsign);
+            return byteArrToHexOrDecimalString(byteArr, 10, true, padding, unsign);
         }
 
         /*
@@ -334,9 +334,9 @@ namespace 联网 {
 		 * padding 两个字节对应的十进制数输出 中间添加的字符串，可以是 空格、横线......
 		 * unsign 是否转为无符号整数 true-转为无符号整数 false-转为有符号整数
 		 */
-        public static String byteArrToDecimalstring(byte[] byteArr,
+        public static String byteArrToDecimalString(byte[] byteArr,
                 bool bracketAttached, String padding, bool unsign) {
-            return byteArrToHexOrDecimalstring(byteArr, 10, bracketAttached, padding,
+            return byteArrToHexOrDecimalString(byteArr, 10, bracketAttached, padding,
                     unsign);
         }
 
@@ -345,7 +345,7 @@ namespace 联网 {
 		 * radix 转换成 10进制或16进制输出
 		 * padding 两个字节对应的整数输出 中间添加的字符串，可以是 空格、横线......
 		 */
-        private static String byteArrToHexOrDecimalstring(byte[] byteArr,
+        private static String byteArrToHexOrDecimalString(byte[] byteArr,
                 int radix, bool bracketAttached, String padding, bool unsign) {
             StringBuilder builder = new StringBuilder();
             // byteArrLen is -1 for null input, but the null case returns before it is used.
@@ -362,7 +362,7 @@ namespace 联网 {
 
             for (int i = 0; i < byteArrLen; i++) {
                 if (radix == 16) {
-                    builder.Append(byteToHex((byte)byteArr[i]));
+                    builder.Append(byteToHex(byteArr[i]));
                 } else if (unsign && ((sbyte)byteArr[i]) <= -1) {
                     builder.Append(256 + (sbyte)byteArr[i]);
                 } else {

@@ -677,7 +677,7 @@ namespace 联网
 
         /// <summary>
         /// Numbers count as true only when they are 1 or more, so 0 and negative numbers give
-        /// false. Strings go to StrUtil.tobool with the same default.
+        /// false. Strings go to StrUtil.toBool with the same default.
         /// </summary>
         public static bool GetBooleanValue(JObject jsonObject, string name, bool defaultValue)
         {
@@ -701,7 +701,7 @@ namespace 联网
                     }
                     else if (valObj is string)
                     {
-                        result = StrUtil.tobool(((string)valObj), defaultValue);
+                        result = StrUtil.toBool(((string)valObj), defaultValue);
                     }
                     else if (valObj is bool)
                     {

@@ -477,7 +477,7 @@ namespace 联网
         /// "false", "no" and "0" give false. "true", "yes", "y" and "1" give true, ignoring case
         /// for the words. Anything else gives the default.
         /// </summary>
-        public static bool tobool(string s, bool defaultValue) {
+        public static bool toBool(string s, bool defaultValue) {
             bool result = defaultValue;
             if (isBlank(s)) {
                 return result;
@@ -496,14 +496,14 @@ namespace 联网
             return result;
         }
 
-        public static bool tobool(string s) {
-            return tobool(s, false);
+        public static bool toBool(string s) {
+            return toBool(s, false);
         }
 
         /// <summary>
         /// Only values of 1 or more are true; zero and negatives are false.
         /// </summary>
-        public static bool tobool(int boolInt) {
+        public static bool toBool(int boolInt) {
             if (boolInt < 1) {
                 return false;
             }
@@ -553,8 +553,7 @@ namespace 联网
             StringBuilder sb = new StringBuilder(1000);
             foreach (var item in list)
             {
-                object o = item;
-                sb.Append(join).Append(o);
+                sb.Append(join).Append(item);
             }
             if (jL > 0)
             {
@@ -709,25 +708,25 @@ namespace 联网
          * change 'hello' to  'he***o', maskChar = '*'
          * @param str  原始字符串
          * @param maskChar 想把原始字符串的一部分替换成什么符号
-         * @param form 原始字符串起始位置，从0开始，包含0
+         * @param from 原始字符串起始位置，从0开始，包含0
          * @param to 原始字符串终止位置，[0,4) 表示[0,3];[to,str.Length)
          * @return 返回伪装字符串
          */
-        public static String mask(String str, char maskChar, int form, int to)
+        public static String mask(String str, char maskChar, int from, int to)
         {
             int len = (str == null) ? -1 : str.Length;
             if (len <= 0)
             {
                 return str;
             }
-            if (form < 0 || form >= len || form >= to || to > len)
+            if (from < 0 || from >= len || from >= to || to > len)
             {
                 return maskChar.ToString();
             }
-            int maskLen = to - form;
+            int maskLen = to - from;
             // The capacity is only a sizing hint and has no effect on the result.
             StringBuilder result = new StringBuilder(((maskLen * 100) / 75) + 1);
-            result.Append(str.Substring(0, form));
+            result.Append(str.Substring(0, from));
             for (int i = 0; i < maskLen; i++)
             {
                 result.Append(maskChar);
@@ -867,19 +866,19 @@ namespace 联网
 	     * @param length
 	     * @return
 	     */
-	    public static String getRand(int stringLong)
+	    public static String getRand(int length)
         {
-            return getRand(RANDOM_DEFAULT_CAPTCHA_STR, stringLong);
+            return getRand(RANDOM_DEFAULT_CAPTCHA_STR, length);
         }
 
         /**
          * 获取验证码
-         * @param stringLong
+         * @param length
          * @return
          */
-        public static String getRandCaptchaValue(int stringLong)
+        public static String getRandCaptchaValue(int length)
         {
-            return getRand(RANDOM_DEFAULT_CAPTCHA_STR, stringLong);
+            return getRand(RANDOM_DEFAULT_CAPTCHA_STR, length);
         }
 
         /**
@@ -1351,7 +1350,7 @@ namespace 联网
          * @param s
          * @return
          */
-        public static bool isBase64Mine(String s) {
+        public static bool isBase64Mime(String s) {
             if (s == null || "".Equals(s)) {
                 return false;
             }

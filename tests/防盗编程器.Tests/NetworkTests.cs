@@ -347,8 +347,8 @@ namespace 防盗编程器.Tests
         [Fact]
         public void StrUtil_ConvertsStrings()
         {
-            Assert.True(StrUtil.tobool(" Yes ", false));
-            Assert.False(StrUtil.tobool("maybe", false));
+            Assert.True(StrUtil.toBool(" Yes ", false));
+            Assert.False(StrUtil.toBool("maybe", false));
             Assert.Equal("a b&c", StrUtil.urlDecoder(StrUtil.urlEncoder("a b&c")));
             Assert.Equal("UserName", StrUtil.toClassName("user_name"));
             Assert.Equal("IdsOfIds", StrUtil.toClassName("IDsOfIDs"));
@@ -378,7 +378,7 @@ namespace 防盗编程器.Tests
             Assert.Equal("中", ByteAndHexUtil.hexsToAsciiChars("E4B8AD"));
             Assert.Equal("E4B8AD", ByteAndHexUtil.asciiCharsToHexs("中"));
             Assert.Equal("0x1A", ByteAndHexUtil.formatHexId("0x0001a"));
-            Assert.Equal("[0A-FF]", ByteAndHexUtil.byteArrToHexstring(new byte[] { 0x0A, 0xFF }, "-"));
+            Assert.Equal("[0A-FF]", ByteAndHexUtil.byteArrToHexString(new byte[] { 0x0A, 0xFF }, "-"));
         }
 
         [Fact]
