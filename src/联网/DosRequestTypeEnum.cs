@@ -45,7 +45,6 @@ namespace 联网
 	 */
         public static DosRequestTypeEnum toDosRequestTypeEnum(String requestType)
         {
-            DosRequestTypeEnum[] values = DosRequestTypeEnum.values;
             for (int i = 0, len = values.Length; i < len; i += 1)
             {
                 DosRequestTypeEnum value = values[i];

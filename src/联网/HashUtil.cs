@@ -25,9 +25,9 @@ namespace 联网
 		public static String hashMd5(String s, String charset)
 		{
 			// The charset argument is not used; bytes are always UTF-8 and the hex is uppercase.
-			byte[] @sbyte = Encoding.UTF8.GetBytes(s);
+			byte[] sByte = Encoding.UTF8.GetBytes(s);
 			var md5 = new MD5CryptoServiceProvider();
-			 return BitConverter.ToString(md5.ComputeHash(@sbyte)).Replace("-", "");
+			 return BitConverter.ToString(md5.ComputeHash(sByte)).Replace("-", "");
 		}
 		/// 
 		/// @param sByte
@@ -161,11 +161,10 @@ namespace 联网
 		/// 
 		public static string getSha256str(string hash)
 		{
-			byte[] stream = null;
-			var md5Hasher = SHA256.Create();
-			stream = md5Hasher.ComputeHash(Encoding.UTF8.GetBytes(hash));
+			var sha256Hasher = SHA256.Create();
+			byte[] digest = sha256Hasher.ComputeHash(Encoding.UTF8.GetBytes(hash));
 			var sb = new StringBuilder();
-			for (var i = 0; i < stream.Length; i++) sb.Append(stream[i].ToString("x2"));
+			for (var i = 0; i < digest.Length; i++) sb.Append(digest[i].ToString("x2"));
 			return sb.ToString();
 		}
 		/// 
@@ -174,9 +173,9 @@ namespace 联网
 		
 		private static String getMD5Str(String data)
 		{
-			byte[] @sbyte = Encoding.UTF8.GetBytes(data);
+			byte[] sByte = Encoding.UTF8.GetBytes(data);
 			var md5 = new MD5CryptoServiceProvider();
-			return BitConverter.ToString(md5.ComputeHash(@sbyte)).Replace("-", "");
+			return BitConverter.ToString(md5.ComputeHash(sByte)).Replace("-", "");
 		}
 		/// 
 		/// @param filePath
@@ -217,20 +216,18 @@ namespace 联网
 			String result = "";
 			try
 			{
-				var temp = new byte[BUFFER_SIZE];
-
-				using (var MD5 = System.Security.Cryptography.HashAlgorithm.Create(algorithm.Replace("-", "")))
+				using (var hasher = System.Security.Cryptography.HashAlgorithm.Create(algorithm.Replace("-", "")))
 				{
 					// Hashes the stream from its current position to the end.
-					byte[] sByte = MD5.ComputeHash(f);
+					byte[] digest = hasher.ComputeHash(f);
 
 					if (StrUtil.isBlank(resultEncode) || resultEncode.Equals("hex", StringComparison.OrdinalIgnoreCase))
 					{
-						result = ByteAndHexUtil.bytesToHexs(sByte);
+						result = ByteAndHexUtil.bytesToHexs(digest);
 					}
 					else if (resultEncode.Equals("base64", StringComparison.OrdinalIgnoreCase))
 					{
-						result = Convert.ToBase64String(sByte);
+						result = Convert.ToBase64String(digest);
 					}
 					else
 					{
@@ -267,8 +264,7 @@ namespace 联网
 		public static String base64ToHex(String base64Str)
 		{
 			// Throws FormatException on input that is not valid Base64.
-			byte[] re = Convert.FromBase64String(base64Str);
-			return ByteAndHexUtil.bytesToHexs(re);
+			return ByteAndHexUtil.bytesToHexs(Convert.FromBase64String(base64Str));
 		}
 
 	}

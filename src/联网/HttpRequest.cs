@@ -33,7 +33,7 @@ namespace 联网
                 // Every static field of HttpHeaders must be a non-null string, and no two may
                 // differ only in case. A failed cast, a null or a duplicate key in Add fails this
                 // static constructor, and every later use of the type then throws.
-                string fieldValue = (String)(field.GetValue(field.Name));
+                string fieldValue = (String)field.GetValue(null);
                 string fieldValueLowerCase = fieldValue.ToLower();
                 HEADER_NAME_MAP.Add(fieldValueLowerCase, fieldValue);
                 if (MULTIPLE_VALUE_HEADER_SET.Contains(fieldValueLowerCase))

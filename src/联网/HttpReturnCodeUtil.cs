@@ -584,14 +584,11 @@ namespace 联网
 				String httpReturnCodeInfoClassName = typeof(HttpReturnCodeInfo).Name;
 				for (int i = 0; i < fieldsLength; i++) {
 					System.Reflection.FieldInfo field = fields[i];
-					String fieldName = field.Name;
 					// The match is on the short type name, not on the Type object. A field of a
 					// same-named class from another namespace would also pass and then fail the
 					// cast.
 					if (httpReturnCodeInfoClassName.Equals( field.FieldType.Name )) {
-						// For a static field the argument to GetValue is ignored, so passing the
-						// field name in place of a target object still returns the static value.
-						HttpReturnCodeInfo httpReturnCodeInfo = (HttpReturnCodeInfo)field.GetValue(fieldName);
+						HttpReturnCodeInfo httpReturnCodeInfo = (HttpReturnCodeInfo)field.GetValue(null);
 						String httpReturnCodeStr = httpReturnCodeInfo.getReturnCodeStr();
 						// Both keys are checked before either is added. An entry whose code or
 						// name is already present is skipped as a whole, so the first field in
@@ -711,7 +708,7 @@ namespace 联网
 					sb.Append(",\"message\":\"").Append(escapeJson(reasonPhrase)).Append("\"");
 					// Status codes below 100, including the default 0, are left out of the JSON.
 					if (httpStatusCode >= 100) {
-						sb.Append(",\"httpStatusCode\":").Append(httpStatusCode).Append("");
+						sb.Append(",\"httpStatusCode\":").Append(httpStatusCode);
 					}
 					sb.Append("}");
 					jsonStr = sb.ToString();
@@ -727,7 +724,7 @@ namespace 联网
 				sb.Append(",\"message\":\"").Append(escapeJson(reasonPhrase)).Append("\"");
 				sb.Append(",\"detail\":\"").Append(escapeJson(detail)).Append("\"");
 				if (httpStatusCode >= 100) {
-					sb.Append(",\"httpStatusCode\":").Append(httpStatusCode).Append("");
+					sb.Append(",\"httpStatusCode\":").Append(httpStatusCode);
 				}
 				sb.Append("}");
 				jsonStr = sb.ToString();
@@ -868,16 +865,16 @@ namespace 联网
             /// </summary>
             private static Series[] values = new Series[] { INFORMATIONAL, SUCCESSFUL, REDIRECTION, CLIENT_ERROR, SERVER_ERROR, UNOFFICIAL_ERROR, UNOFFICIAL_INFO };
 
-			private int value1;
+			private int seriesValue;
 
 			private Series(int value)
 			{
-				value1 = value;
+				seriesValue = value;
 			}
 
 			public int value()
 			{
-				return value1;
+				return seriesValue;
 			}
 
             public static Series valueOf(HttpReturnCodeInfo httpReturnCodeInfo)
@@ -916,7 +913,7 @@ namespace 联网
 				int seriesCode = (returnCode % 1000000 / 100);
                 foreach (Series series in values)
 				{
-					if (series.value1 == seriesCode)
+					if (series.seriesValue == seriesCode)
 					{
 						return series;
 					}

@@ -58,7 +58,6 @@ namespace 联网
             try
             {
                 path = AppDomain.CurrentDomain.BaseDirectory;
-                string.IsNullOrWhiteSpace(path);
                 path = path.Trim();
                 // A value like "/C:/app/" becomes "C:/app/". Paths without a colon keep their
                 // leading slash.

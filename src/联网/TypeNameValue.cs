@@ -18,17 +18,17 @@ namespace 联网
             
         }
 
-        public TypeNameValue(String names,String values) 
+        public TypeNameValue(String name,String value) 
         {
         
 	        this.type = "Text";
-            this.name = names;
-            this.value = values;
+            this.name = name;
+            this.value = value;
         }
-        public TypeNameValue(String types , String names,String values) {
-	        this.type = types;
-            this.name = names;
-            this.value = values;
+        public TypeNameValue(String type , String name,String value) {
+	        this.type = type;
+            this.name = name;
+            this.value = value;
         }
 
         /// <summary>

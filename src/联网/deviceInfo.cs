@@ -86,7 +86,7 @@ namespace 联网 {
 
 
         }
-        private static string GetdeviceModel()
+        private static string GetDeviceModel()
         {
             using ManagementObjectSearcher MOS = new ManagementObjectSearcher("SELECT Name FROM Win32_Processor");
             using ManagementObjectCollection moc = MOS.Get();
@@ -193,7 +193,7 @@ namespace 联网 {
         /// </summary>
         public static string DEVICE_ID_SALT = "YOUR_DEVICE_ID_SALT";
         static string curProcessorID = GetDeviceId();
-        static string device_model = GetdeviceModel();
+        static string device_model = GetDeviceModel();
         static string curOperatingSystem = GetOperatingSystem();
         static string curComputerBrand = GetComputerBrand();
         static string appVersion = "v10.10";
