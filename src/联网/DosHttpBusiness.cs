@@ -36,26 +36,26 @@ namespace 联网
         public static List<DosHttpRequest> ToDosHttpRequest(string dosHttpRequestBufferStr)
         {
             List<DosHttpRequest> dosHttpRequestList = new List<DosHttpRequest>();
-            String jsonAndSearchHistoryTxt = StrUtil.trim(dosHttpRequestBufferStr);
+            String jsonTxt = StrUtil.trim(dosHttpRequestBufferStr);
 
             // A single JSON object gives at most one request.
-            if (jsonAndSearchHistoryTxt.StartsWith("{") && jsonAndSearchHistoryTxt.EndsWith("}"))
+            if (jsonTxt.StartsWith("{") && jsonTxt.EndsWith("}"))
             {//json对象在这里 。
-                DosHttpRequest dosHttpRequest = ToDosHttpRequestCore(jsonAndSearchHistoryTxt);
+                DosHttpRequest dosHttpRequest = ToDosHttpRequestCore(jsonTxt);
                 if (dosHttpRequest != null)
                 {
                     dosHttpRequestList.Add(dosHttpRequest);
                 }
             }
-            else if (jsonAndSearchHistoryTxt.StartsWith("[") && jsonAndSearchHistoryTxt.EndsWith("]"))
+            else if (jsonTxt.StartsWith("[") && jsonTxt.EndsWith("]"))
             {
-                jsonAndSearchHistoryTxt = 
-                    jsonAndSearchHistoryTxt.Substring(1,jsonAndSearchHistoryTxt.Length-2).Trim();
+                jsonTxt = 
+                    jsonTxt.Substring(1,jsonTxt.Length-2).Trim();
 
-                if (jsonAndSearchHistoryTxt.StartsWith("{") && jsonAndSearchHistoryTxt.EndsWith("}"))
+                if (jsonTxt.StartsWith("{") && jsonTxt.EndsWith("}"))
                 {//json对象在这里 。
                     // This parses the whole untrimmed input string as JSON, not the
-                    // bracket-stripped text held in jsonAndSearchHistoryTxt.
+                    // bracket-stripped text held in jsonTxt.
                     dynamic jsonArr = JsonConvert.DeserializeObject(dosHttpRequestBufferStr);
                     foreach (dynamic itemJob in jsonArr.Children())
                     {
@@ -74,7 +74,7 @@ namespace 联网
                 {
                     // The text is split on every comma, including commas inside quoted values, and
                     // each piece is parsed as its own request.
-                    String[] jsonHttpRequestArr = jsonAndSearchHistoryTxt.Split(',');
+                    String[] jsonHttpRequestArr = jsonTxt.Split(',');
                     int jsonHttpRequestArrLen = jsonHttpRequestArr.Length;
                     for (int i = 0; i < jsonHttpRequestArrLen; i++)
                     {
@@ -90,7 +90,7 @@ namespace 联网
             {
                 // Text with no outer brackets goes to the core parser as it stands; it returns
                 // null for empty text.
-                DosHttpRequest dosHttpRequest = ToDosHttpRequestCore(jsonAndSearchHistoryTxt);
+                DosHttpRequest dosHttpRequest = ToDosHttpRequestCore(jsonTxt);
                 if (dosHttpRequest != null)
                 {
                     dosHttpRequestList.Add(dosHttpRequest);
@@ -185,26 +185,26 @@ namespace 联网
                     else if ("urlParameter".Equals(name, StringComparison.OrdinalIgnoreCase) || "u".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //2个东西 ，配置项。
-                        foreach (dynamic configArr in item.Value) //key value 
+                        foreach (dynamic urlParameter in item.Value) //key value 
                         // Each URL parameter is added as a new pair. Repeated keys are kept as
                         // separate entries, and key and value are URL-decoded first.
-                        dosHttpRequest.getUrlParameters().Add(new KeyValuePair<string,string>(StrUtil.urlDecoder((string)configArr.Name), StrUtil.urlDecoder((string)configArr.Value)));
+                        dosHttpRequest.getUrlParameters().Add(new KeyValuePair<string,string>(StrUtil.urlDecoder((string)urlParameter.Name), StrUtil.urlDecoder((string)urlParameter.Value)));
                     }
                     else if ("header".Equals(name, StringComparison.OrdinalIgnoreCase) || "h".Equals(name, StringComparison.OrdinalIgnoreCase))
                     {
                         //2个东西 ，配置项。
-                        foreach (dynamic configArr in item.Value) //key values
-                        foreach (string value in configArr.Value)
+                        foreach (dynamic header in item.Value) //key values
+                        foreach (string value in header.Value)
                         {
                             // Headers map one decoded name to a list of values. The list is created
                             // the first time a name is seen.
                             Dictionary<string, List<string>> headers = dosHttpRequest.getHeaders();
                             List<string> valueList;
-                            headers.TryGetValue(StrUtil.urlDecoder((string)configArr.Name), out valueList);
+                            headers.TryGetValue(StrUtil.urlDecoder((string)header.Name), out valueList);
                             if (valueList == null)
                             {
                                 valueList = new List<string>();
-                                headers.Add(StrUtil.urlDecoder((string)configArr.Name), valueList);
+                                headers.Add(StrUtil.urlDecoder((string)header.Name), valueList);
                             }
 
                             String headerValue = StrUtil.urlDecoder(value);
@@ -381,45 +381,45 @@ namespace 联网
             // "config" key is left out rather than written as null.
             if (configs?.Count >= 1)
             {
-                JObject configJsobObj = new JObject();
+                JObject configJsonObj = new JObject();
                 foreach (KeyValuePair<string, string> entry in configs)
                 {
-                    configJsobObj[entry.Key] = entry.Value;
+                    configJsonObj[entry.Key] = entry.Value;
                 }
-                jsonObj["config"] = configJsobObj;
+                jsonObj["config"] = configJsonObj;
             }
 
-            List<KeyValuePair<string, string>> urlParmeters = dosHttpRequest.getUrlParameters();
+            List<KeyValuePair<string, string>> urlParameters = dosHttpRequest.getUrlParameters();
             // Parameters are written as one JSON object. If keys repeat, the later value replaces
             // the earlier one, so a list with ("a","1") and ("a","2") is written as {"a":"2"}.
-            int urlParmetersLen = urlParmeters?.Count ?? 0;
-            if (urlParmetersLen >= 1)
+            int urlParametersLen = urlParameters?.Count ?? 0;
+            if (urlParametersLen >= 1)
             {
-                JObject urlParmetersJsobObj = new JObject();
-                for (int i = 0; i < urlParmetersLen; i++)
+                JObject urlParametersJsonObj = new JObject();
+                for (int i = 0; i < urlParametersLen; i++)
                 {
-                    urlParmetersJsobObj[urlParmeters[i].Key] = urlParmeters[i].Value;
+                    urlParametersJsonObj[urlParameters[i].Key] = urlParameters[i].Value;
                 }
-                jsonObj["urlParameter"] = urlParmetersJsobObj;
+                jsonObj["urlParameter"] = urlParametersJsonObj;
             }
 
             Dictionary<string, List<string>> headers = dosHttpRequest.getHeaders();
             if (headers?.Count >= 1)
             {
-                JObject headersJsobObj = new JObject();
+                JObject headersJsonObj = new JObject();
                 foreach (KeyValuePair<string, List<string>> entry in headers)
                 {
                     // Every header is written as an array, even when it has only one value.
-                    JArray entryValJsobArr = new JArray();
+                    JArray entryValJsonArr = new JArray();
                     foreach (string value in entry.Value)
                     {
-                        entryValJsobArr.Add(value);
+                        entryValJsonArr.Add(value);
                     }
-                    headersJsobObj[entry.Key] = entryValJsobArr;
+                    headersJsonObj[entry.Key] = entryValJsonArr;
 
                 }
 
-                jsonObj["header"] = headersJsobObj;
+                jsonObj["header"] = headersJsonObj;
             }
 
 
@@ -447,12 +447,12 @@ namespace 联网
                         }
                     }
 
-                    JObject requestBodyJsobObj = new JObject();
-                    requestBodyJsobObj["type"] = type;
-                    requestBodyJsobObj["value"] = (string)value;
+                    JObject requestBodyJsonObj = new JObject();
+                    requestBodyJsonObj["type"] = type;
+                    requestBodyJsonObj["value"] = (string)value;
                     // The body object, in a one-element array as the parser reads it, is stored
                     // under the body's own name, which the parser sets to "requestBody".
-                    jsonObj[name] = new JArray(requestBodyJsobObj);
+                    jsonObj[name] = new JArray(requestBodyJsonObj);
                 }
             }
 
@@ -525,8 +525,6 @@ namespace 联网
             httpRequest.setUseCaches(GetBooleanValue(jsonObject, "useCaches", false));
 
             httpRequest.setAllowUserInteraction(GetBooleanValue(jsonObject, "allowUserInteraction", false));
-
-            JToken headers = jsonObject["headers"];
 
             return httpRequest;
         }

@@ -916,7 +916,7 @@ namespace 联网
         /// with a null value are dropped. A body that is null or has an empty value is written as
         /// JSON null. ToString on a JObject produces indented text.
         /// </summary>
-        public string toJsonstring()
+        public string toJsonString()
         {
             JObject valueObj = new JObject();
             //url

@@ -79,7 +79,7 @@ namespace 联网 {
                 urlType = "traditional";
             }
 
-            string dign = dosHttpRequest.getDiagnosticOnlineUrlFeature();
+            string diagnosticOnlineUrlFeature = dosHttpRequest.getDiagnosticOnlineUrlFeature();
             string dscs = dosHttpRequest.getDiagnosticSoftCodes();
             string dsvs = dosHttpRequest.getDiagnosticSoftVersions();
             string vin = dosHttpRequest.getVin();
@@ -117,7 +117,7 @@ namespace 联网 {
                 // The timestamp string must parse as a long here and in the traditional branch below.
                 long timestamp = Convert.ToInt64(dosHttpRequest.getTimestamp());
 
-                url = DosClientUrlConverter.getRestfulUrl(useSignatureUrl ? signKey : null, protocolDomainPort, dign, dosHttpRequest.getServiceCode(), dosHttpRequest.getBizCode(), dosHttpRequest.getServiceVersion(), vciSn, accessId, apkCode, apkVersion, dscs, dsvs, vin, timestamp, urlParameters);
+                url = DosClientUrlConverter.getRestfulUrl(useSignatureUrl ? signKey : null, protocolDomainPort, diagnosticOnlineUrlFeature, dosHttpRequest.getServiceCode(), dosHttpRequest.getBizCode(), dosHttpRequest.getServiceVersion(), vciSn, accessId, apkCode, apkVersion, dscs, dsvs, vin, timestamp, urlParameters);
                 Console.WriteLine(url);
             } else {
                 if (dosHttpRequestUrlRelatviePath.IndexOf("://") > -1) {

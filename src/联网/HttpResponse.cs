@@ -13,7 +13,7 @@ namespace 联网 {
     /// </summary>
     public class HttpResponse {
         //HTTP状态码
-        private int httpStatusCode = 500;
+        private int httpStatusCode = HttpURLConnection.HTTP_INTERNAL_ERROR;
 
         //返回类型 response,json,xml,text,file,base64,byteArr,inputStream;
         private String returnType;
@@ -155,16 +155,16 @@ namespace 联网 {
 
             Dictionary<string, string> headers = new Dictionary<string, string>();
             foreach (KeyValuePair<string, List<string>> item in responseHeaders) {
-                StringBuilder irvs = new StringBuilder();
+                StringBuilder joinedValues = new StringBuilder();
                 if (item.Value != null) {
                     foreach (string itemVal in item.Value) {
-                        irvs.Append(',').Append(itemVal);
+                        joinedValues.Append(',').Append(itemVal);
                     }
-                    if (irvs.Length >= 1) {
-                        irvs.Remove(0, 1);
+                    if (joinedValues.Length >= 1) {
+                        joinedValues.Remove(0, 1);
                     }
                     String key = item.Key == null ? "null" : item.Key.ToLower();
-                    String value = irvs.ToString();
+                    String value = joinedValues.ToString();
                     headers.Add(key, value);
                 }
             }
@@ -203,15 +203,15 @@ namespace 联网 {
                 return "";
             }
 
-            StringBuilder irvs = new StringBuilder();
+            StringBuilder joinedValues = new StringBuilder();
             foreach (string item in values) {
-                irvs.Append(',').Append(item);
+                joinedValues.Append(',').Append(item);
             }
             // Drops the leading comma left by the join loop.
-            if (irvs.Length >= 1) {
-                irvs.Remove(0, 1);
+            if (joinedValues.Length >= 1) {
+                joinedValues.Remove(0, 1);
             }
-            return irvs.ToString();
+            return joinedValues.ToString();
 
         }
         /// <summary>
