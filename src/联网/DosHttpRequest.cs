@@ -640,8 +640,7 @@ namespace 联网
 
             json["expectReturnType"] =getExpectReturnType();
             json["returnFilePath"] = getReturnFilePath();
-            String jsonString = json.ToString();
-            return jsonString;
+            return json.ToString();
         }
 
         /// <summary>

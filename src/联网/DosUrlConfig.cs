@@ -12,7 +12,7 @@ namespace 联网
 		/// 
 		public static Dictionary<String, String> urlDic = new Dictionary<String, String>();
 		//发起的流水号
-		public static String seriaNum = "";
+		public static String serialNum = "";
 		/// 
 		/// 根据key查询维护的Urldic集合
 		/// 
@@ -42,7 +42,7 @@ namespace 联网
 			HttpResponse res = httpBase.sendUrl();
 			Int32 statusCode = res.getHttpStatusCode();
 			// Only status 500 is skipped; other error statuses still reach the JSON parse.
-			if (statusCode != 500)
+			if (statusCode != HttpURLConnection.HTTP_INTERNAL_ERROR)
 			{
 				String returnType = res.getReturnType();
 				String returnValue = ((String)res.getReturnValue());
@@ -66,7 +66,7 @@ namespace 联网
 							}
 						}
 					}
-					else if (1000200 == code)
+					else if (HttpReturnCodeUtil.OK.getReturnCode() == code)
 					{
 						//http 格式
 						foreach (var jToken in json.data.Children())

@@ -40,7 +40,7 @@ namespace 联网
 
 		public static String get(Dictionary<string, Object> urlNameValueMap, String key)
 		{
-			String value = null; ;
+			String value = null;
 			Object valueO = getObject(urlNameValueMap, key);
 
 			// Values may be a single string or a list from a repeated parameter; for a list only

@@ -57,9 +57,9 @@ namespace 联网 {
                         returnValue = ((new JObject() {
                             { "code",HttpReturnCodeUtil.OK.getReturnCodeStr()},{"message",HttpReturnCodeUtil.OK.getReasonPhrase()},{"returnType",HttpReturnTypeEnum.TEXT.getHttpReturnType()},{"data",content},{"httpStatusCode",httpStatusCode}
                         })).ToString();
-                    } else if (HttpReturnTypeEnum.BASE64_MIME.getHttpReturnType().Equals(returnType, StringComparison.OrdinalIgnoreCase) || HttpReturnTypeEnum.BASE64_MIME.getHttpReturnType().Equals(returnType, StringComparison.OrdinalIgnoreCase) || HttpReturnTypeEnum.BASE64_URL.getHttpReturnType().Equals(returnType, StringComparison.OrdinalIgnoreCase)) {
+                    } else if (HttpReturnTypeEnum.BASE64_MIME.getHttpReturnType().Equals(returnType, StringComparison.OrdinalIgnoreCase) || HttpReturnTypeEnum.BASE64_URL.getHttpReturnType().Equals(returnType, StringComparison.OrdinalIgnoreCase)) {
                         returnValue = ((new JObject() {
-                            {"code",HttpReturnCodeUtil.OK.getReturnCodeStr()},{"message",HttpReturnCodeUtil.OK.getReasonPhrase()},{"returnType",returnType},{"data",HttpReturnTypeEnum.BASE64_URL.getHttpReturnType().Equals(returnType, StringComparison.OrdinalIgnoreCase) ? (string)httpResponse.getReturnValue() : (string)httpResponse.getReturnValue()},{"httpStatusCode",httpStatusCode}
+                            {"code",HttpReturnCodeUtil.OK.getReturnCodeStr()},{"message",HttpReturnCodeUtil.OK.getReasonPhrase()},{"returnType",returnType},{"data",(string)httpResponse.getReturnValue()},{"httpStatusCode",httpStatusCode}
                         })).ToString();
                     } else {
                         // Other return types pass the body through as is; a non-string value makes
