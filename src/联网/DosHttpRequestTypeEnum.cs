@@ -1,9 +1,3 @@
-using System.Windows.Forms;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using log4net;
-using 防盗编程器;
-
 namespace 联网
 {
     #region 枚举请求类型===========================================

@@ -3,9 +3,7 @@ using System;
 namespace 联网
 {
     /// <summary>
-    /// Groups the service code, business code and service version of one backend call. It has no
-    /// public constructor and no instances in this file, so it cannot currently be created from
-    /// outside the class.
+    /// Groups the service code, business code and service version of one backend call.
     /// </summary>
     public class DosServiceBizEnum
     {

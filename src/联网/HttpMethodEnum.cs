@@ -1,9 +1,4 @@
-using log4net;
-using log4net.Repository;
-using Newtonsoft.Json.Linq;
 using System;
-using System.Web;
-using System.Web.Security;
 
 namespace 联网
 {
