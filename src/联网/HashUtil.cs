@@ -8,7 +8,6 @@ namespace 联网
 	public class HashUtil
 	{
 		private static String ALGORITHM_DEFAULT ="MD5";
-		private static int BUFFER_SIZE = 1024*4;
 		private static String DEFAULT_CHARSET = "UTF-8";
 
 		private HashUtil() { }
