@@ -645,6 +645,11 @@ namespace 防盗编程器
         private void listBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
             int index = listBox2.SelectedIndex;
+            // A Ctrl+click that takes the selection off leaves nothing to show.
+            if (index < 0)
+            {
+                return;
+            }
             label7.Text = listBox2.Items[index].ToString();
             listBox2.Visible = false;
             lanIsVisible = false;
@@ -673,6 +678,11 @@ namespace 防盗编程器
         private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             int index = listBox1.SelectedIndex;
+            // A Ctrl+click that takes the selection off leaves nothing to show.
+            if (index < 0)
+            {
+                return;
+            }
             label6.Text = listBox1.Items[index].ToString();
             listBox1.Visible = false;
             brandIsVisible = false;
@@ -688,6 +698,11 @@ namespace 防盗编程器
         private void listBox3_SelectedIndexChanged(object sender, EventArgs e)
         {
             int index = listBox3.SelectedIndex;
+            // A Ctrl+click that takes the selection off leaves nothing to show.
+            if (index < 0)
+            {
+                return;
+            }
             label8.Text = listBox3.Items[index].ToString();
             if (index >= 0 && index <= 9)
             {

@@ -202,7 +202,7 @@ namespace 防盗编程器
                 else
                 {
                     // This is always 0. The first model is the fallback when modelCur does not
-                    // belong to this brand.
+                    // belong to this brand; a brand with no models leaves the list unselected.
                     int defIndex = 0;
                     List<string> elems = brand2ModelDic[brand];
                     for (int i = 0; i < elems.Count; i++)
@@ -214,7 +214,7 @@ namespace 防盗编程器
                             _maxItemWidth2 = (int)sizeBrand.Width;
                         }
                     }
-                    if (defIndex >= 0)
+                    if (defIndex < elems.Count)
                     {
                         if (modelCur != "" && elems.Contains(modelCur))
                         {
@@ -222,8 +222,6 @@ namespace 防盗编程器
                         }
                         else
                         {
-                            // If the brand maps to an empty list, this indexes past the end of the
-                            // list.
                             SetModelSelected(elems[defIndex]);
                         }
                     }
@@ -702,13 +700,13 @@ namespace 防盗编程器
         [Obsolete("新菜单下，不适用，不更新ECU")]
         private void engineListBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string brand = this.BrandListBox.SelectedItem.ToString();
+            string brand = this.BrandListBox.SelectedItem?.ToString();
             if (brand != null)
             {
-                string model = this.modelListBox.SelectedItem.ToString();
+                string model = this.modelListBox.SelectedItem?.ToString();
                 if (model != null)
                 {
-                    string engine = this.engineListBox.SelectedItem.ToString();
+                    string engine = this.engineListBox.SelectedItem?.ToString();
                     if (engine != null)
                     {
                         this.InitEcu2(brand, model, engine);
@@ -777,10 +775,10 @@ namespace 防盗编程器
         private void ecuListBox_DoubleClick(object sender, EventArgs e)
         {
             engineListBox.SelectedIndex = -1;
-            string brandModel = this.BrandListBox.SelectedItem.ToString();
+            string brandModel = this.BrandListBox.SelectedItem?.ToString() ?? "";
             if (brandModel != "")
             {
-                string modelYear = this.modelListBox.SelectedItem.ToString();
+                string modelYear = this.modelListBox.SelectedItem?.ToString() ?? "";
                 if (modelYear != "")
                 {
                     int ecuIndex = ecuListBox.SelectedIndex;
@@ -848,10 +846,10 @@ namespace 防盗编程器
         private void tcuListBox_DoubleClick(object sender, EventArgs e)
         {
             ecuListBox.SelectedIndex = -1;
-            string brandModel = this.BrandListBox.SelectedItem.ToString();
+            string brandModel = this.BrandListBox.SelectedItem?.ToString() ?? "";
             if (brandModel != "")
             {
-                string modelYear = this.modelListBox.SelectedItem.ToString();
+                string modelYear = this.modelListBox.SelectedItem?.ToString() ?? "";
                 if (modelYear != "")
                 {
                     int ecuIndex = engineListBox.SelectedIndex;

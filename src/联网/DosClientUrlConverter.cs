@@ -324,7 +324,7 @@ namespace 联网
             StringBuilder sb = new StringBuilder(200);
             if (!string.IsNullOrWhiteSpace(protocolDomainPort))
             {
-                sb.Append(protocolDomainPort).Append('/');
+                sb.Append(protocolDomainPort.TrimEnd('/')).Append('/');
             }
             if (string.IsNullOrWhiteSpace(diagnosticOnlineUrlFeature))
             {

@@ -143,9 +143,9 @@ namespace 联网 {
                             .Append(dosHttpRequest.getServiceVersion()).Append("/");
                     }
                     if (!String.IsNullOrWhiteSpace(dosHttpRequestUrlRelatviePath)) {
-                        // Leading slashes are stripped so the prefix's trailing "/" is not
-                        // doubled, e.g. "//a/b" becomes "a/b".
-                        while (dosHttpRequestUrlRelatviePath.StartsWith("/")) {
+                        // Repeated leading slashes are cut to one, e.g. "//a/b" becomes "/a/b", so
+                        // the path stays complete and gets no prefix below.
+                        while (dosHttpRequestUrlRelatviePath.StartsWith("//")) {
                             dosHttpRequestUrlRelatviePath = dosHttpRequestUrlRelatviePath.Substring(1);
                         }
                     }

@@ -175,8 +175,8 @@ namespace 联网 {
             this.responseHeaders = responseHeaders;
         }
         /// <summary>
-        /// Looks the name up exactly, then lower-cased. Returns null when absent and "" when the
-        /// header has no values.
+        /// Looks the name up exactly, then lower-cased, then in any case. Returns null when absent
+        /// and "" when the header has no values.
         /// </summary>
         public String getFlatResponseHeaderValue(String headerName) {
             if (responseHeaders == null) {
@@ -192,8 +192,8 @@ namespace 联网 {
                 values = responseHeaders[headerName];
             } else if (responseHeaders.ContainsKey(headerName.ToLower())) {
                 values = responseHeaders[headerName.ToLower()];
-            } else if (responseHeaders.ContainsKey(headerName.ToLower())) {
-                values = responseHeaders[headerName.ToLower()];
+            } else {
+                values = HttpHeaderUtil.getHeader(responseHeaders, headerName);
             }
 
             if (values == null) {

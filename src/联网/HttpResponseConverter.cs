@@ -70,7 +70,7 @@ namespace 联网 {
                     returnValue = HttpReturnCodeUtil.INTERNAL_SERVER_ERROR.ToJsonStr("aiConvert: exception: ");
                 }
             } else {
-                String returnValStr = StrUtil.trim((string)httpResponse.getReturnValue());
+                String returnValStr = StrUtil.trim(httpResponse.getReturnValue() as string);
                 // A body that already looks like a JSON object is returned unchanged, keeping the
                 // server's own error payload.
                 if (returnValStr.StartsWith("{") && returnValStr.EndsWith("}")) {

@@ -73,6 +73,13 @@ namespace 防盗编程器.Tests
             List("modelListBox").SelectedIndex = -1;
             List("BrandListBox").SelectedIndex = -1;
             Assert.Equal("Bosch MED17.1.1", List("ecuListBox").SelectedItem);
+            // A double-click then starts nothing.
+            Priv.Click(form, "ecuListBox_DoubleClick");
+            Priv.Click(form, "tcuListBox_DoubleClick");
+            // A brand without models leaves the model list empty.
+            Priv.Get<Dictionary<string, List<string>>>(form, "brand2ModelDic")["BMW"] = new List<string>();
+            List("BrandListBox").SelectedItem = "BMW";
+            Assert.Empty(Items(List("modelListBox")));
         }
 
         [Fact]
@@ -93,6 +100,9 @@ namespace 防盗编程器.Tests
             Assert.Equal(0, form.GetLanIndex());
             Assert.Equal("论坛", Priv.Get<Button>(form, "PlatformButton").Text);
             Assert.Equal("确定", MainForm.OkStr);
+            // Taking the selection off (Ctrl+click) keeps the language.
+            languages.SelectedIndex = -1;
+            Assert.Equal(0, form.GetLanIndex());
         }
 
         [Fact]
@@ -100,6 +110,8 @@ namespace 防盗编程器.Tests
         {
             List("listBox3").SelectedIndex = 5;
             Assert.Equal(15F, Priv.Get<Font>(form, "curFont").Size);
+            Assert.Equal("15", Priv.Get<Label>(form, "label8").Text);
+            List("listBox3").SelectedIndex = -1;
             Assert.Equal("15", Priv.Get<Label>(form, "label8").Text);
             form.SetAllFont(form);
             Assert.Equal(15F, List("BrandListBox").Font.Size);
@@ -165,6 +177,7 @@ namespace 防盗编程器.Tests
         public void SearchByKindComparesOnlyThatName()
         {
             List("listBox1").SelectedIndex = 1;
+            List("listBox1").SelectedIndex = -1;
             Assert.Equal(1, Priv.Get<int>(form, "searchIndex"));
             Search("bmw");
             Assert.Equal(new[] { "BMW" }, Items(List("BrandListBox")));

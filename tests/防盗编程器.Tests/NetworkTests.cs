@@ -167,18 +167,21 @@ namespace 防盗编程器.Tests
         }
 
         // The URL kind: an empty relative path makes a restful URL when asked for, any other path a traditional one, an absolute URL stays as it is.
+        // A path from the root gets no prefix; a base address may end in '/'.
         [Theory]
         [InlineData(true, "", "^http://h:1/DiagnosticOnline/svc/biz/V1001/98804191234567/acc/pc10\\.2/V0\\.00\\.000/diagnosticSoftCodes/V00\\.00/vin/1695296712410/[0-9a-f]{64}/$")]
+        [InlineData(true, "", "^http://h:1/DiagnosticOnline/svc/biz/V1001/98804191234567/.*/$", Host + "/")]
+        [InlineData(true, "/page", "^http://h:1/page\\?vciSn=98804191234567&accessId=acc&timestamp=1695296712410&sign=[0-9a-f]{64}$")]
         [InlineData(false, "", "^http://h:1/DiagnosticOnline/svc/biz/V1001/\\?vciSn=98804191234567&accessId=acc&timestamp=1695296712410&sign=[0-9a-f]{64}$")]
         [InlineData(true, "page", "^http://h:1/DiagnosticOnline/svc/biz/V1001/page\\?vciSn=98804191234567&accessId=acc&timestamp=1695296712410&sign=[0-9a-f]{64}$")]
         [InlineData(true, "http://127.0.0.1:9/task/7?a=1", "^http://127\\.0\\.0\\.1:9/task/7\\?a=1$")]
-        public void ToHttpRequest_ChoosesTheUrlKind(bool restful, string path, string expected)
+        public void ToHttpRequest_ChoosesTheUrlKind(bool restful, string path, string expected, string host = Host)
         {
             DosHttpRequest dos = new DosHttpRequest("svc", "biz", "V1001");
             dos.setUrlRelatviePath(path);
             dos.setTimestamp(Ts.ToString());
             AccessIdAndSignKeyInfo info = new AccessIdAndSignKeyInfo("acc", "ccToken", "key", "tok", "Bearer");
-            HttpRequest request = HttpRequestAndDosHttpRequestUtil.toHttpRequest(dos, restful, Host, "98804191234567", null, null, info);
+            HttpRequest request = HttpRequestAndDosHttpRequestUtil.toHttpRequest(dos, restful, host, "98804191234567", null, null, info);
             Assert.Matches(expected, request.getUrl());
             Assert.Equal(new[] { "Bearer tok" }, request.getHeaders()[HttpHeaders.AUTHORIZATION]);
             Assert.Equal("POST", request.getMethod());
@@ -201,12 +204,12 @@ namespace 防盗编程器.Tests
             Assert.Equal(expected, HttpRequestAndDosHttpRequestUtil.toHttpRequest(dos).getContentType());
         }
 
-        static HttpResponse Response(int status, string returnType, object value, string codeHeader = null)
+        static HttpResponse Response(int status, string returnType, object value, string codeHeader = null, string codeName = "code")
         {
             HttpResponse response = new HttpResponse(status, returnType);
             response.setReturnValue(value);
             response.setReturnFilePath("/tmp/out.bin");
-            response.setResponseHeaders(codeHeader == null ? null : new Dictionary<string, List<string>> { { "code", new List<string> { codeHeader } } });
+            response.setResponseHeaders(codeHeader == null ? null : new Dictionary<string, List<string>> { { codeName, new List<string> { codeHeader } } });
             return response;
         }
 
@@ -218,12 +221,14 @@ namespace 防盗编程器.Tests
         [InlineData(200, "base64Mime", "QQ==", null, "1000200", "QQ==")]
         [InlineData(404, "text", "nope", null, "1000404", null)]
         [InlineData(200, "text", "hello", "1000401", "1000401", null)]
+        [InlineData(200, "text", "hello", "1000401", "1000401", null, "Code")]
+        [InlineData(200, "byteArr", null, "1000401", "1000401", null)]
         [InlineData(200, "text", "hello", "", null, "hello")]
         [InlineData(200, "inputStream", "中文", null, "1000200", "中文")]
         [InlineData(500, "text", "{\"code\":\"9\"}", null, "9", null)]
-        public void AiConvert_ByReturnTypeAndStatus(int status, string returnType, string value, string codeHeader, string code, string data)
+        public void AiConvert_ByReturnTypeAndStatus(int status, string returnType, string value, string codeHeader, string code, string data, string codeName = "code")
         {
-            HttpResponse response = Response(status, returnType, returnType == "byteArr" ? (object)new byte[] { 1, 2, 3 } : returnType == "inputStream" ? Encoding.UTF8.GetBytes(value) : (object)value, codeHeader);
+            HttpResponse response = Response(status, returnType, returnType == "byteArr" ? (object)new byte[] { 1, 2, 3 } : returnType == "inputStream" ? Encoding.UTF8.GetBytes(value) : (object)value, codeHeader, codeName);
             if (returnType == "inputStream")
             {
                 response.setResponseHeaders(new Dictionary<string, List<string>> { { HttpHeaders.CONTENT_TYPE, new List<string> { "text/plain; charset=utf-8; format=flowed" } } });
