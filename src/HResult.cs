@@ -1,5 +1,3 @@
-using System.Linq;
-
 namespace 防盗编程器
 {
     /// <summary>

@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
-using System.Media;
-
-
 using 联网;
-
 
 namespace 防盗编程器
 {

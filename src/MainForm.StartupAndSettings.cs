@@ -5,13 +5,9 @@ using System.IO;
 using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using System.Security.Cryptography;
 using System.Net;
 using log4netTest;
-using 联网;
-using Newtonsoft.Json.Linq;
-using System.Data;
 using 防盗编程器.dos;
 
 #endregion

@@ -2,12 +2,9 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
-using Newtonsoft.Json.Linq;
 using System.Reflection;
-using Newtonsoft.Json;
 using log4netTest;
 
 namespace 防盗编程器

@@ -1,6 +1,4 @@
-using System.Text;
 using System.Runtime.InteropServices;
-using System.IO;
 
 namespace Files
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using 联网;
-using 防盗编程器;
 
 namespace log4netTest
 {
