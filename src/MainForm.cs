@@ -96,10 +96,10 @@ namespace 防盗编程器
                 for (int i = 0; i < brandStrList.Count; i++)
                 {
                     AddBrandListBox(brandStrList[i]);
-                    SizeF sizeBrand = g.MeasureString(brandStrList[i], BrandListBox.Font);
-                    if (sizeBrand.Width > _maxItemWidth1)
+                    SizeF itemSize = g.MeasureString(brandStrList[i], BrandListBox.Font);
+                    if (itemSize.Width > _maxItemWidth1)
                     {
-                        _maxItemWidth1 = (int)sizeBrand.Width;
+                        _maxItemWidth1 = (int)itemSize.Width;
                     }
                 }
             }
@@ -109,10 +109,10 @@ namespace 防盗编程器
                 for (int i = 0; i < brandList.Count; i++)
                 {
                     AddBrandListBox(brandList[i]);
-                    SizeF sizeBrand = g.MeasureString(brandList[i], BrandListBox.Font);
-                    if (sizeBrand.Width > _maxItemWidth1)
+                    SizeF itemSize = g.MeasureString(brandList[i], BrandListBox.Font);
+                    if (itemSize.Width > _maxItemWidth1)
                     {
-                        _maxItemWidth1 = (int)sizeBrand.Width;
+                        _maxItemWidth1 = (int)itemSize.Width;
                     }
                 }
             }
@@ -180,10 +180,10 @@ namespace 防盗编程器
                             {
                                 defModel = elems[i];
                             }
-                            SizeF sizeBrand = g.MeasureString(elems[i], modelListBox.Font);
-                            if (sizeBrand.Width > _maxItemWidth2)
+                            SizeF itemSize = g.MeasureString(elems[i], modelListBox.Font);
+                            if (itemSize.Width > _maxItemWidth2)
                             {
-                                _maxItemWidth2 = (int)sizeBrand.Width;
+                                _maxItemWidth2 = (int)itemSize.Width;
                             }
                         }
                     }
@@ -198,20 +198,19 @@ namespace 防盗编程器
                 }
                 else
                 {
-                    // This is always 0. The first model is the fallback when modelCur does not
-                    // belong to this brand; a brand with no models leaves the list unselected.
-                    int defIndex = 0;
+                    // The first model is the fallback when modelCur does not belong to this brand;
+                    // a brand with no models leaves the list unselected.
                     List<string> elems = brand2ModelDic[brand];
                     for (int i = 0; i < elems.Count; i++)
                     {
                         AddModelListBox(elems[i]);
-                        SizeF sizeBrand = g.MeasureString(elems[i], modelListBox.Font);
-                        if (sizeBrand.Width > _maxItemWidth2)
+                        SizeF itemSize = g.MeasureString(elems[i], modelListBox.Font);
+                        if (itemSize.Width > _maxItemWidth2)
                         {
-                            _maxItemWidth2 = (int)sizeBrand.Width;
+                            _maxItemWidth2 = (int)itemSize.Width;
                         }
                     }
-                    if (defIndex < elems.Count)
+                    if (elems.Count > 0)
                     {
                         if (modelCur != "" && elems.Contains(modelCur))
                         {
@@ -219,7 +218,7 @@ namespace 防盗编程器
                         }
                         else
                         {
-                            SetModelSelected(elems[defIndex]);
+                            SetModelSelected(elems[0]);
                         }
                     }
                 }
@@ -262,10 +261,10 @@ namespace 防盗编程器
                             {
                                 defEngine = elems[i];
                             }
-                            SizeF sizeBrand = g.MeasureString(elems[i], engineListBox.Font);
-                            if (sizeBrand.Width > _maxItemWidth3)
+                            SizeF itemSize = g.MeasureString(elems[i], engineListBox.Font);
+                            if (itemSize.Width > _maxItemWidth3)
                             {
-                                _maxItemWidth3 = (int)sizeBrand.Width;
+                                _maxItemWidth3 = (int)itemSize.Width;
                             }
                         }
                     }
@@ -284,10 +283,10 @@ namespace 防盗编程器
                     for (int i = 0; i < elems.Count; i++)
                     {
                         AddEngineListBox(elems[i]);
-                        SizeF sizeBrand = g.MeasureString(elems[i], engineListBox.Font);
-                        if (sizeBrand.Width > _maxItemWidth3)
+                        SizeF itemSize = g.MeasureString(elems[i], engineListBox.Font);
+                        if (itemSize.Width > _maxItemWidth3)
                         {
-                            _maxItemWidth3 = (int)sizeBrand.Width;
+                            _maxItemWidth3 = (int)itemSize.Width;
                         }
                     }
                     if (elems.Count > 0)
@@ -361,10 +360,10 @@ namespace 防盗编程器
                             defEngine = elems[i];
                             maxMatch = currentMatch;
                         }
-                        SizeF sizeBrand = g.MeasureString(elems[i], engineListBox.Font);
-                        if (sizeBrand.Width > _maxItemWidth3)
+                        SizeF itemSize = g.MeasureString(elems[i], engineListBox.Font);
+                        if (itemSize.Width > _maxItemWidth3)
                         {
-                            _maxItemWidth3 = (int)sizeBrand.Width;
+                            _maxItemWidth3 = (int)itemSize.Width;
                         }
                     }
                     if (engineCur != "" && elems.Contains(engineCur))
@@ -386,10 +385,10 @@ namespace 防盗编程器
                     for (int i = 0; i < elems.Count; i++)
                     {
                         AddEngineListBox(elems[i]);
-                        SizeF sizeBrand = g.MeasureString(elems[i], engineListBox.Font);
-                        if (sizeBrand.Width > _maxItemWidth3)
+                        SizeF itemSize = g.MeasureString(elems[i], engineListBox.Font);
+                        if (itemSize.Width > _maxItemWidth3)
                         {
-                            _maxItemWidth3 = (int)sizeBrand.Width;
+                            _maxItemWidth3 = (int)itemSize.Width;
                         }
                     }
                     // A unit is preselected here only when brand+model has no ECU entries. When
@@ -459,10 +458,10 @@ namespace 防盗编程器
                             }
                         }
 
-                        SizeF sizeBrand = g.MeasureString(elems[i], ecuListBox.Font);
-                        if (sizeBrand.Width > _maxItemWidth4)
+                        SizeF itemSize = g.MeasureString(elems[i], ecuListBox.Font);
+                        if (itemSize.Width > _maxItemWidth4)
                         {
-                            _maxItemWidth4 = (int)sizeBrand.Width;
+                            _maxItemWidth4 = (int)itemSize.Width;
                         }
 
                         if (ecuCur != "" && elems.Contains(ecuCur))
@@ -497,10 +496,10 @@ namespace 防盗编程器
                             }
                         }
                         AddEcuListBox(elems[j]);
-                        SizeF sizeBrand = g.MeasureString(elems[j], ecuListBox.Font);
-                        if (sizeBrand.Width > _maxItemWidth4)
+                        SizeF itemSize = g.MeasureString(elems[j], ecuListBox.Font);
+                        if (itemSize.Width > _maxItemWidth4)
                         {
-                            _maxItemWidth4 = (int)sizeBrand.Width;
+                            _maxItemWidth4 = (int)itemSize.Width;
                         }
                     }
                     if (ecuCur != "" && elems.Contains(ecuCur))
@@ -574,10 +573,10 @@ namespace 防盗编程器
                             maxMatchCount = currentMatchCount;
                         }
                         AddEcuListBox(elems[i]);
-                        SizeF sizeBrand = g.MeasureString(elems[i], ecuListBox.Font);
-                        if (sizeBrand.Width > _maxItemWidth4)
+                        SizeF itemSize = g.MeasureString(elems[i], ecuListBox.Font);
+                        if (itemSize.Width > _maxItemWidth4)
                         {
-                            _maxItemWidth4 = (int)sizeBrand.Width;
+                            _maxItemWidth4 = (int)itemSize.Width;
                         }
                     }
                     // A remembered ecuCur takes priority over the keyword match, as long as it
@@ -615,10 +614,10 @@ namespace 防盗编程器
                             }
                         }
                         AddEcuListBox(elems[j]);
-                        SizeF sizeBrand = g.MeasureString(elems[j], ecuListBox.Font);
-                        if (sizeBrand.Width > _maxItemWidth4)
+                        SizeF itemSize = g.MeasureString(elems[j], ecuListBox.Font);
+                        if (itemSize.Width > _maxItemWidth4)
                         {
-                            _maxItemWidth4 = (int)sizeBrand.Width;
+                            _maxItemWidth4 = (int)itemSize.Width;
                         }
                     }
                     // When brand+model also has TCU entries, nothing is preselected in this
@@ -718,12 +717,11 @@ namespace 防盗编程器
         /// hidden while the dialog is open and shown again afterwards. It reads curDlg, so it
         /// requires the main form to exist.
         /// </summary>
-        public static void CallToChildThread(object title, string ecu, string param, uint taskId)
+        public static void CallToChildThread(string title, string ecu, string param, uint taskId)
         {
 
-            string brandModel = (string)title;
-            FunctionForm function = new FunctionForm(brandModel, param, taskId, 0, 14 == curDlg.lanIndex)
-            { Text = brandModel, StartPosition = FormStartPosition.CenterParent };
+            FunctionForm function = new FunctionForm(title, param, taskId, 0, 14 == curDlg.lanIndex)
+            { Text = title, StartPosition = FormStartPosition.CenterParent };
 
             function.setColor(curDlg.PlatformColor1, curDlg.PlatformColor2);
 
@@ -772,8 +770,8 @@ namespace 防盗编程器
         private void ecuListBox_DoubleClick(object sender, EventArgs e)
         {
             engineListBox.SelectedIndex = -1;
-            string brandModel = this.BrandListBox.SelectedItem?.ToString() ?? "";
-            if (brandModel != "")
+            string brand = this.BrandListBox.SelectedItem?.ToString() ?? "";
+            if (brand != "")
             {
                 string modelYear = this.modelListBox.SelectedItem?.ToString() ?? "";
                 if (modelYear != "")
@@ -790,11 +788,11 @@ namespace 防盗编程器
                     {
                         // Task ids are keyed by brand + model + ECU joined with no separator. This
                         // id is the default when no wiring/mode menu exists.
-                        uint taskId = brandModelEngineEcu2TaskId[brandModel + modelYear + ecu];
+                        uint taskId = brandModelEngineEcu2TaskId[brand + modelYear + ecu];
                         // Newline-separated form of the same three parts, passed to the task form
                         // as its parameter.
-                        string pBrandModel = brandModel + "\n" + modelYear + "\n" + ecu;
-                        string brandModelEcu = brandModel + modelYear + ecu;
+                        string pBrandModel = brand + "\n" + modelYear + "\n" + ecu;
+                        string brandModelEcu = brand + modelYear + ecu;
                         //菜单
                         if (brandModelEngineEcu2WiringModeDic.ContainsKey(brandModelEcu))
                         {
@@ -807,7 +805,7 @@ namespace 防盗编程器
                             DialogResult result = selFun.ShowDialog();
                             // Only Cancel aborts. Any other result, not just OK, goes on to start
                             // the task.
-                            if (DialogResult.OK != result && DialogResult.Cancel == result)
+                            if (DialogResult.Cancel == result)
                             {
                                 selFun.Dispose();
                                 this.BackColor = System.Drawing.Color.FromArgb(243, 243, 243);	//纯粹为了颜色过渡
@@ -825,12 +823,12 @@ namespace 防盗编程器
                         }
                         else
                         {
-                            LogHelper.LogWarn(brandModel + " " + modelYear + " " + ecu + "没有找到菜单key");
+                            LogHelper.LogWarn(brand + " " + modelYear + " " + ecu + "没有找到菜单key");
                         }
 
                         //线束与模式选择框结束
 
-                        CallToChildThread(brandModel + " > " + ecu, ecu, pBrandModel, taskId);
+                        CallToChildThread(brand + " > " + ecu, ecu, pBrandModel, taskId);
                     }
                 }
             }
@@ -843,8 +841,8 @@ namespace 防盗编程器
         private void tcuListBox_DoubleClick(object sender, EventArgs e)
         {
             ecuListBox.SelectedIndex = -1;
-            string brandModel = this.BrandListBox.SelectedItem?.ToString() ?? "";
-            if (brandModel != "")
+            string brand = this.BrandListBox.SelectedItem?.ToString() ?? "";
+            if (brand != "")
             {
                 string modelYear = this.modelListBox.SelectedItem?.ToString() ?? "";
                 if (modelYear != "")
@@ -861,9 +859,9 @@ namespace 防盗编程器
                     {
                         // TCUs share the brandModelEngineEcu2TaskId table with ECUs, keyed by
                         // brand+model+TCU.
-                        uint taskId = brandModelEngineEcu2TaskId[brandModel + modelYear + ecu];
-                        string pBrandModel = brandModel + "\n" + modelYear + "\n" + ecu;
-                        string brandModelEcu = brandModel + modelYear + ecu;
+                        uint taskId = brandModelEngineEcu2TaskId[brand + modelYear + ecu];
+                        string pBrandModel = brand + "\n" + modelYear + "\n" + ecu;
+                        string brandModelEcu = brand + modelYear + ecu;
                         //菜单
                         if (brandModelEngineEcu2WiringModeDic.ContainsKey(brandModelEcu))
                         {
@@ -873,7 +871,7 @@ namespace 防盗编程器
                             this.BackColor = System.Drawing.Color.FromArgb(143, 143, 143);	//纯粹为了颜色过渡
                             selFun.SetLan(lanIndex);
                             DialogResult result = selFun.ShowDialog();
-                            if (DialogResult.OK != result && DialogResult.Cancel == result)
+                            if (DialogResult.Cancel == result)
                             {
                                 selFun.Dispose();
                                 this.BackColor = System.Drawing.Color.FromArgb(243, 243, 243);	//纯粹为了颜色过渡
@@ -889,12 +887,12 @@ namespace 防盗编程器
                         }
                         else
                         {
-                            LogHelper.LogWarn(brandModel + " " + modelYear + " " + ecu + "没有找到菜单key");
+                            LogHelper.LogWarn(brand + " " + modelYear + " " + ecu + "没有找到菜单key");
                         }
 
                         //线束与模式选择框结束
 
-                        CallToChildThread(brandModel + " > " + ecu, ecu, pBrandModel, taskId);
+                        CallToChildThread(brand + " > " + ecu, ecu, pBrandModel, taskId);
                     }
                 }
             }
@@ -1078,14 +1076,13 @@ namespace 防盗编程器
         private void button3_Click(object sender, EventArgs e)
         {
             // When mallFlag is set, this button opens the shop link instead of help.
-            if (mallFlag == true)
+            if (mallFlag)
             {
                 activation.mallLink(lanIndex);
             }
             else
             {
                 ImmoProgClass.HelpShow();
-                return;
             }
         }
 
@@ -1094,11 +1091,10 @@ namespace 防盗编程器
         {
             // Button captions arrive as one string separated by tabs. The result is the id of the
             // button the user pressed.
-            int buttonId = 0;
             string[] buttonNames = strings.Split('\t');
             messageBoxForm messageBox = new messageBoxForm(title, text, buttonNames, false);
             messageBox.ShowDialog();
-            buttonId = messageBox.GetButtonId();
+            int buttonId = messageBox.GetButtonId();
             // The dialog is disposed after the button id has been read from it.
             messageBox.Dispose();
             return buttonId;
