@@ -649,26 +649,23 @@ namespace 防盗编程器
             label7.Text = listBox2.Items[index].ToString();
             listBox2.Visible = false;
             lanIsVisible = false;
-            if (index >= 0)
+            int set = 0;
+            if (lanIndexIndexDic.Count > 0)
             {
-                int set = 0;
-                if (lanIndexIndexDic.Count > 0)
+                if (lanIndexIndexDic.ContainsKey(index))
                 {
-                    if (lanIndexIndexDic.ContainsKey(index))
-                    {
-                        set = lanIndexIndexDic[index];
-                    }
-                    lanIndex = set;
+                    set = lanIndexIndexDic[index];
                 }
-
-                if (curLanIndex != lanIndex)
-                {
-                    SetLanText(lanIndex);
-                    UpdateMenu(lanIndex);
-                    SetAllFont(curDlg);
-                }
-                curLanIndex = set;
+                lanIndex = set;
             }
+
+            if (curLanIndex != lanIndex)
+            {
+                SetLanText(lanIndex);
+                UpdateMenu(lanIndex);
+                SetAllFont(curDlg);
+            }
+            curLanIndex = set;
         }
 
         private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
@@ -700,7 +697,7 @@ namespace 防盗编程器
                 return;
             }
             label8.Text = listBox3.Items[index].ToString();
-            if (index >= 0 && index <= 9)
+            if (index <= 9)
             {
                 int size = index + 10;
                 curFont = new Font(curFont.FontFamily, size);

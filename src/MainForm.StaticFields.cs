@@ -55,7 +55,6 @@ namespace 防盗编程器
 
 		static MainForm()
 		{
-			MainForm.curDlg = null;
 			MainForm.MouseEnterPreColor1 = System.Drawing.Color.FromArgb(72, 141, 255);
 			MainForm.MouseEnterTailColor1 = System.Drawing.Color.FromArgb(49, 104, 193);
 			MainForm.MouseLeavePreColor1 = System.Drawing.Color.FromArgb(66, 121, 211);
