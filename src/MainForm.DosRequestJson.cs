@@ -74,21 +74,21 @@ namespace 防盗编程器
 					}else if("config".Equals(jsonName, StringComparison.OrdinalIgnoreCase) || "c".Equals(jsonName, StringComparison.OrdinalIgnoreCase)){
 					}else if("urlParameters".Equals(jsonName, StringComparison.OrdinalIgnoreCase)){
 						if(entry.Value != null) {
-							foreach(var entryUrlParameters in entry.Value) {
+							foreach(var urlParameter in entry.Value) {
 								// Each URL parameter is read from its "key" and "value" members,
 								// so an entry lacking either fails when ToString is called on it.
-								ret.addUrlParameter(entryUrlParameters.key.ToString(), entryUrlParameters.value.ToString());
+								ret.addUrlParameter(urlParameter.key.ToString(), urlParameter.value.ToString());
 							}
 						}
 					}else if("headers".Equals(jsonName, StringComparison.OrdinalIgnoreCase)){
 						if(entry.Value != null) {
-							foreach(var entrParamHeaders in entry.Value.Children()) {
-								string headerName = entrParamHeaders.Name.ToString();
+							foreach(var header in entry.Value.Children()) {
+								string headerName = header.Name.ToString();
 								// Each header name maps to an array, and every element is added as
 								// its own header under that name, so one name can yield several
 								// headers.
-								foreach(dynamic entrParamHeaders_header in entrParamHeaders.Value) {
-									ret.addHeader(headerName, entrParamHeaders_header.ToString());
+								foreach(dynamic headerValue in header.Value) {
+									ret.addHeader(headerName, headerValue.ToString());
 								}
 							}
 						}
@@ -109,22 +109,17 @@ namespace 防盗编程器
 						if(ret_readTimeout != ""){
 							ret.setReadTimeout(Convert.ToInt32(ret_readTimeout, 10));
 						}
-					}else if("requestType".Equals(jsonName, StringComparison.OrdinalIgnoreCase)){
-						String ret_requestType = entry.Value.ToString();
-						if(ret_requestType != ""){
-							ret.setRequestType(ret_requestType);
-						}
 					}else if("form".Equals(jsonName, StringComparison.OrdinalIgnoreCase)
 					   || "formItems".Equals(jsonName, StringComparison.OrdinalIgnoreCase)
 					   || "f".Equals(jsonName, StringComparison.OrdinalIgnoreCase)){
 						if(entry.Value != null) {
-							foreach(var entryParmForm in entry.Value) {
+							foreach(var formItem in entry.Value) {
 								// These dynamic reads become null when the member is absent, and a
 								// null type matches none of the aliases below, so it is stored as
 								// null.
-								string form_type = entryParmForm.type;
-								string form_name = entryParmForm.name;
-								String form_value = entryParmForm.value;
+								string form_type = formItem.type;
+								string form_name = formItem.name;
+								String form_value = formItem.value;
 								
 								// "String" and "t" are aliases normalized to the canonical TEXT
 								// name. Any type outside the listed aliases passes through
@@ -148,10 +143,10 @@ namespace 防盗编程器
 						if(entry.Value != null) {
 							// Every child calls setRequestBody in turn, so for an array only the
 							// last element's body is kept.
-							foreach(var entryParmBody in entry.Value.Children()) {
-								String type = entryParmBody.type;
-								String name = entryParmBody.name;
-								String value = entryParmBody.value;
+							foreach(var bodyItem in entry.Value.Children()) {
+								String type = bodyItem.type;
+								String name = bodyItem.name;
+								String value = bodyItem.value;
 								
 								
 								if(HttpFormItemTypeEnum.TEXT.getHttpFormItemType().Equals(type, StringComparison.OrdinalIgnoreCase)
