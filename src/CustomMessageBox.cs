@@ -328,7 +328,6 @@ public class CustomMessageBox : Form
 
         this.Controls.Add(messageLabel);
         this.Controls.Add(okButton);
-        this.Controls.Add(cancelButton);
     }
 
     /// <summary>
