@@ -267,45 +267,42 @@ namespace 防盗编程器
             this.Region = new Region(path);
             oldRegion?.Dispose();
             path.Dispose();
-            using (SolidBrush sb = new SolidBrush(NormalColor))
+            if (this.BackgroundImage != null)
             {
-                if (this.BackgroundImage != null)
-                {
-                    LinearGradientBrush aBrush = new LinearGradientBrush(btnRectangle, preColor, tailColor, LinearGradientMode.Vertical);
-                    e.Graphics.FillRectangle(aBrush, btnRectangle);
-                    aBrush.Dispose();
+                LinearGradientBrush gradientBrush = new LinearGradientBrush(btnRectangle, preColor, tailColor, LinearGradientMode.Vertical);
+                e.Graphics.FillRectangle(gradientBrush, btnRectangle);
+                gradientBrush.Dispose();
 
-                    // The image is centred horizontally at a fixed 20 px from the top. The x value
-                    // goes negative when the image is wider than the button.
-                    Point point = new Point((this.Width - this.BackgroundImage.Width)/2, 20);
-                    e.Graphics.DrawImage(this.BackgroundImage, point);
-                }
-                else
-                {
-                     Brush Backbrush = new SolidBrush(this.BackColor);
-                    e.Graphics.FillRectangle(Backbrush, btnRectangle);
-                    Backbrush.Dispose();
-                }
+                // The image is centred horizontally at a fixed 20 px from the top. The x value
+                // goes negative when the image is wider than the button.
+                Point point = new Point((this.Width - this.BackgroundImage.Width)/2, 20);
+                e.Graphics.DrawImage(this.BackgroundImage, point);
+            }
+            else
+            {
+                 Brush Backbrush = new SolidBrush(this.BackColor);
+                e.Graphics.FillRectangle(Backbrush, btnRectangle);
+                Backbrush.Dispose();
+            }
 
-                // With an image, text sits at the bottom centre so it stays under the picture.
-                // Without one, it is centred.
-                if (this.BackgroundImage != null)
-                {
-                    Brush Textbrush = new SolidBrush(this.ForeColor);
+            // With an image, text sits at the bottom centre so it stays under the picture.
+            // Without one, it is centred.
+            if (this.BackgroundImage != null)
+            {
+                Brush Textbrush = new SolidBrush(this.ForeColor);
 
-                    StringFormat format = new StringFormat();
-                    format.Alignment = StringAlignment.Center;
-                        format.LineAlignment = StringAlignment.Far;
+                StringFormat format = new StringFormat();
+                format.Alignment = StringAlignment.Center;
+                    format.LineAlignment = StringAlignment.Far;
 
-                     e.Graphics.DrawString(this.Text, this.Font, Textbrush, btnRectangle, format);
-                     Textbrush.Dispose();
-                     format.Dispose();
+                 e.Graphics.DrawString(this.Text, this.Font, Textbrush, btnRectangle, format);
+                 Textbrush.Dispose();
+                 format.Dispose();
 
-                }
-                else
-                {
-                    GraphicsExtension2.DrawText(e.Graphics, btnRectangle, this.Text, this.ForeColor, this.Font, ContentAlignment.MiddleCenter,false);
-                }
+            }
+            else
+            {
+                GraphicsExtension2.DrawText(e.Graphics, btnRectangle, this.Text, this.ForeColor, this.Font, ContentAlignment.MiddleCenter,false);
             }
         }
 
