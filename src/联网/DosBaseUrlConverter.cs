@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
-using System.Windows.Forms;
 
 namespace 联网 {
     /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using com.smartdevices.dos.http.bean;
-using log4net;
 
 
 namespace 联网

@@ -7,7 +7,6 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Web;
-using System.Windows.Forms;
 
 namespace 联网 {
     /// <summary>

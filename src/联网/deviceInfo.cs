@@ -6,7 +6,6 @@ using System.Management;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using System.Globalization;
-using 防盗编程器;
 
 namespace 联网 {
     /// <summary>
