@@ -549,15 +549,15 @@ namespace 联网
             {
                 join = "";
             }
-            int jL = join.Length;
+            int joinLength = join.Length;
             StringBuilder sb = new StringBuilder(1000);
             foreach (var item in list)
             {
                 sb.Append(join).Append(item);
             }
-            if (jL > 0)
+            if (joinLength > 0)
             {
-                sb.Remove(0, jL);
+                sb.Remove(0, joinLength);
             }
             return sb.ToString();
         }
@@ -805,16 +805,16 @@ namespace 联网
          */
         public static string getLocaleStr()
         {
-            string Locale = "";
+            string locale = "";
             try
             {
-                Locale = CultureInfo.CurrentUICulture.Name;
+                locale = CultureInfo.CurrentUICulture.Name;
             }
             catch (Exception e)
             {
-                Locale = "en-US";
+                locale = "en-US";
             }
-            return Locale;
+            return locale;
         }
 
         /**
@@ -823,41 +823,41 @@ namespace 联网
          */
         public static string getLocaleCountryCode()
         {
-            string Locale = "CN";
+            string countryCode = "CN";
             try
             {
-                Locale = new RegionInfo(CultureInfo.CurrentUICulture.Name).TwoLetterISORegionName;
+                countryCode = new RegionInfo(CultureInfo.CurrentUICulture.Name).TwoLetterISORegionName;
             }
             catch (Exception e)
             {
 
             }
-            return Locale;
+            return countryCode;
         }
 
         /// <summary>
-        /// Picks resultLength characters from sRandom using bytes drawn from a key derived with a
-        /// fresh random salt, so each call differs. sRandom must not be empty.
+        /// Picks resultLength characters from alphabet using bytes drawn from a key derived with a
+        /// fresh random salt, so each call differs. alphabet must not be empty.
         /// </summary>
-        public static string getRand(String sRandom,int resultLength)
+        public static string getRand(String alphabet,int resultLength)
         {
-            byte[] _salt = new byte[16];
+            byte[] salt = new byte[16];
             using (var provider = RandomNumberGenerator.Create())
             {
-                provider.GetBytes(_salt);
+                provider.GetBytes(salt);
             }
-            using (var deriveBytes = new Rfc2898DeriveBytes("password", _salt, 10000))
+            using (var deriveBytes = new Rfc2898DeriveBytes("password", salt, 10000))
             {
                 byte[] key = deriveBytes.GetBytes(32);
-                StringBuilder sSecret = new StringBuilder(resultLength);
+                StringBuilder result = new StringBuilder(resultLength);
                 for (var i = 0; i < resultLength; i++)
                 {
                     // A byte 0..255 scaled by length/256 gives an index from 0 to length-1. With
                     // 55 characters, byte 255 maps to index 54.
-                    int characterIndex = Convert.ToInt32(Math.Floor(sRandom.Length * deriveBytes.GetBytes(1)[0] / 256.0));
-                    sSecret.Append(sRandom[characterIndex]);
+                    int characterIndex = Convert.ToInt32(Math.Floor(alphabet.Length * deriveBytes.GetBytes(1)[0] / 256.0));
+                    result.Append(alphabet[characterIndex]);
                 }
-                return sSecret.ToString();
+                return result.ToString();
             }
         }
 
@@ -1354,18 +1354,18 @@ namespace 联网
             if (s == null || "".Equals(s)) {
                 return false;
             }
-            bool isTrue = Regex.IsMatch(s, "^[0-9A-Za-z=\\+\\/\\r\\n]+$");
-            if (isTrue) {
+            bool valid = Regex.IsMatch(s, "^[0-9A-Za-z=\\+\\/\\r\\n]+$");
+            if (valid) {
                 string[] rows = s.Split('\n');
                 int len = rows.Length;
                 for (int i = 0; i < len; i++) {
                     if (rows[i].Trim().Length > 76) {
-                        isTrue = false;
+                        valid = false;
                         break;
                     }
                 }
             }
-            return isTrue;
+            return valid;
         }
 
         /**
@@ -1389,12 +1389,11 @@ namespace 联网
          * @return
          */
         public static string getHttpHeaderAuthorizationValue(String authorization) {
-            String _authorization = authorization;
-            int index = _authorization == null ? -1 : _authorization.IndexOf(" ");
+            int index = authorization == null ? -1 : authorization.IndexOf(" ");
             if (index >= 0) {
-                _authorization = _authorization.Substring(index).Trim();
+                authorization = authorization.Substring(index).Trim();
             }
-            return _authorization;
+            return authorization;
         }
 
     }
