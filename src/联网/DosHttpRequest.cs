@@ -365,8 +365,7 @@ namespace 联网
                 List<String> values = header.Value;
                 if (values != null && values.Count > 0)
                 {
-                    // This list is discarded. TryGetValue overwrites it through the out parameter.
-                    List<String> list = new List<string>();
+                    List<String> list;
                     if (!this.headers.TryGetValue(name, out list))
                     {
                         list = new List<string>();

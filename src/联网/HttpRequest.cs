@@ -120,7 +120,7 @@ namespace 联网
         public static string toCommonOrLowerCaseHeaderName(string headerName)
         {
             string headerNameLowerCase = headerName.ToLower();
-            String headerNameCommon = "";
+            String headerNameCommon;
             // On a miss TryGetValue sets the out value to null, which the blank check below turns
             // into the lower-case fallback.
             HEADER_NAME_MAP.TryGetValue(headerNameLowerCase, out headerNameCommon);
@@ -235,9 +235,9 @@ namespace 联网
                 //keyValues中的键先全部转换为小写字母，然后放入requestHeaders中.
                 var keyValuesKey = keyValuePair.Key.ToLower();
                 //如果LowerCaseHeaders中已存在同名header的值，则取出已存在header的值进行后续操作。
-                var tempValueList = new List<string>();
-                // On a miss TryGetValue sets the out variable to null, discarding the list created
-                // above, so the null check below is what creates the entry.
+                List<string> tempValueList;
+                // On a miss TryGetValue sets the out variable to null, so the null check below is
+                // what creates the entry.
                 requestHeaders.TryGetValue(keyValuesKey, out tempValueList);
                 if (tempValueList == null)
                 {
@@ -284,7 +284,7 @@ namespace 联网
                 }
             }
             //最后处理accept-encoding: 它的相关请求头逻辑
-            var acceptEncodingsList = new List<String>();
+            List<String> acceptEncodingsList;
             requestHeaders.TryGetValue(HttpHeaders.ACCEPT_ENCODING.ToLower(), out acceptEncodingsList);
             int size = acceptEncodingsList == null ? -1 : acceptEncodingsList.Count;
             // Any entry that is blank or exactly "identity" after trimming (case-sensitive) drops
@@ -584,7 +584,7 @@ namespace 联网
         {
             // A header present with an empty list counts as absent. Returns true only when the
             // value was added.
-            List<string> values = new List<string>();
+            List<string> values;
             if (!headers.TryGetValue(name, out values))
             {
                 values = new List<string>();
@@ -865,7 +865,7 @@ namespace 联网
                 {
                     continue;
                 }
-                List<string> values = new List<string>();
+                List<string> values;
                 if (!this.headers.TryGetValue(key, out values))
                 {
                     values = new List<string>();

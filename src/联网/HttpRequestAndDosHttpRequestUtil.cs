@@ -23,7 +23,7 @@ namespace 联网 {
         /// </summary>
         public static HttpHeaderNameTypeEnum getHttpHeaderNameTypeEnum(Dictionary<string, string> configs) {
             String key = "xdosHeaderNameType";
-            String value = "";
+            String value;
             if (configs.Count > 0) {
                 configs.TryGetValue(key, out value);
                 return HttpHeaderNameTypeEnum.toHttpHeaderNameTypeEnum(value, HttpHeaderNameTypeEnum.ORIGINAL);
