@@ -55,10 +55,7 @@ namespace 联网 {
                 return null;
             }
 
-            String needToSignUrl = "true";
-            if (dosHttpRequest.getConfigs().Count <= 0) {
-                needToSignUrl = "true";
-            }
+            String needToSignUrl;
             // "xdosNeedToSignUrl" decides whether the sign key reaches the URL builder; a missing
             // or unparsable value counts as true.
             dosHttpRequest.getConfigs().TryGetValue("xdosNeedToSignUrl", out needToSignUrl);
