@@ -76,8 +76,8 @@ namespace 联网 {
             }
 
             string diagnosticOnlineUrlFeature = dosHttpRequest.getDiagnosticOnlineUrlFeature();
-            string dscs = dosHttpRequest.getDiagnosticSoftCodes();
-            string dsvs = dosHttpRequest.getDiagnosticSoftVersions();
+            string diagnosticSoftCodes = dosHttpRequest.getDiagnosticSoftCodes();
+            string diagnosticSoftVersions = dosHttpRequest.getDiagnosticSoftVersions();
             string vin = dosHttpRequest.getVin();
             Dictionary<string, string> configs = dosHttpRequest.getConfigs();
             if (configs == null) {
@@ -93,11 +93,11 @@ namespace 联网 {
             // Only REST URLs get the default soft codes, versions and VIN; traditional URLs pass
             // the blanks through unchanged.
             if ("restful".Equals(urlType, StringComparison.OrdinalIgnoreCase)) {
-                if (String.IsNullOrWhiteSpace(dscs)) {
-                    dscs = DosClientUrlConverter.DIAGNOSTIC_SOFT_CODES_DEFAULT;
+                if (String.IsNullOrWhiteSpace(diagnosticSoftCodes)) {
+                    diagnosticSoftCodes = DosClientUrlConverter.DIAGNOSTIC_SOFT_CODES_DEFAULT;
                 }
-                if (String.IsNullOrWhiteSpace(dsvs)) {
-                    dsvs = DosClientUrlConverter.DIAGNOSTIC_SOFT_VERSIONS_DEFAULT;
+                if (String.IsNullOrWhiteSpace(diagnosticSoftVersions)) {
+                    diagnosticSoftVersions = DosClientUrlConverter.DIAGNOSTIC_SOFT_VERSIONS_DEFAULT;
                 }
                 if (String.IsNullOrWhiteSpace(vin)) {
                     vin = DosClientUrlConverter.VIN_DEFAULT;
@@ -113,7 +113,7 @@ namespace 联网 {
                 // The timestamp string must parse as a long here and in the traditional branch below.
                 long timestamp = Convert.ToInt64(dosHttpRequest.getTimestamp());
 
-                url = DosClientUrlConverter.getRestfulUrl(useSignatureUrl ? signKey : null, protocolDomainPort, diagnosticOnlineUrlFeature, dosHttpRequest.getServiceCode(), dosHttpRequest.getBizCode(), dosHttpRequest.getServiceVersion(), vciSn, accessId, apkCode, apkVersion, dscs, dsvs, vin, timestamp, urlParameters);
+                url = DosClientUrlConverter.getRestfulUrl(useSignatureUrl ? signKey : null, protocolDomainPort, diagnosticOnlineUrlFeature, dosHttpRequest.getServiceCode(), dosHttpRequest.getBizCode(), dosHttpRequest.getServiceVersion(), vciSn, accessId, apkCode, apkVersion, diagnosticSoftCodes, diagnosticSoftVersions, vin, timestamp, urlParameters);
                 Console.WriteLine(url);
             } else {
                 if (dosHttpRequestUrlRelatviePath.IndexOf("://") > -1) {
@@ -148,7 +148,7 @@ namespace 联网 {
                     urlSub.Append(dosHttpRequestUrlRelatviePath);
                     string urlRelatviePathAfter = PathUtil.toWebPath(urlSub.ToString());
 
-                    url = DosClientUrlConverter.getTraditionalUrl(useSignatureUrl ? signKey : null, protocolDomainPort, dosHttpRequest.getServiceCode(), dosHttpRequest.getBizCode(), dosHttpRequest.getServiceVersion(), urlRelatviePathAfter, vciSn, accessId, apkCode, apkVersion, dscs, dsvs, vin, Convert.ToInt64(dosHttpRequest.getTimestamp()), urlParameters, reqid);
+                    url = DosClientUrlConverter.getTraditionalUrl(useSignatureUrl ? signKey : null, protocolDomainPort, dosHttpRequest.getServiceCode(), dosHttpRequest.getBizCode(), dosHttpRequest.getServiceVersion(), urlRelatviePathAfter, vciSn, accessId, apkCode, apkVersion, diagnosticSoftCodes, diagnosticSoftVersions, vin, Convert.ToInt64(dosHttpRequest.getTimestamp()), urlParameters, reqid);
 
                 }
             }
@@ -169,15 +169,15 @@ namespace 联网 {
 
             //当Header 中没有 key为 Authorization 时，调用   AccessIdAndSignKeyInfo#getToken()
             if (accessIdAndSignKeyInfo != null && !String.IsNullOrWhiteSpace(accessIdAndSignKeyInfo.getToken()) && !headers.ContainsKey(HttpHeaders.AUTHORIZATION)) {
-                List<string> array = new List<string>();
+                List<string> authorizationValues = new List<string>();
                 string authorizationValuePrefix = accessIdAndSignKeyInfo.getAuthorizationValuePrefix();
                 // A space is put between prefix and token, e.g. "Bearer" + "abc" gives "Bearer
                 // abc". A null prefix is concatenated as an empty string.
                 if (authorizationValuePrefix != null && !authorizationValuePrefix.EndsWith(" ")) {
                     authorizationValuePrefix = authorizationValuePrefix + " ";
                 }
-                array.Add(authorizationValuePrefix + accessIdAndSignKeyInfo.getToken());
-                headers.Add(HttpHeaders.AUTHORIZATION, array);
+                authorizationValues.Add(authorizationValuePrefix + accessIdAndSignKeyInfo.getToken());
+                headers.Add(HttpHeaders.AUTHORIZATION, authorizationValues);
             }
 
 
