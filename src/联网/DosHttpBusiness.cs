@@ -111,9 +111,7 @@ namespace 联网
             {
                 return null;
             }
-            //先Trim一下
             DosHttpRequest dosHttpRequest = new DosHttpRequest();
-            dosHttpRequestBufferStr.Trim();
 
             // Unreadable JSON makes DeserializeObject throw, and that exception reaches the
             // caller.
@@ -508,8 +506,7 @@ namespace 联网
                     (JObject)JsonConvert.DeserializeObject(httpRequestJsonStr);
             httpRequest.setUrl(GetStringValue(jsonObject, "url", null));
 
-            String method = GetStringValue(jsonObject, "method", null);
-            httpRequest.setMethod(method);
+            httpRequest.setMethod(GetStringValue(jsonObject, "method", null));
 
             httpRequest.setConnectTimeout(GetIntValue(jsonObject, "connectTimeout", -1));
             httpRequest.setReadTimeout(GetIntValue(jsonObject, "readTimeout", -1));
@@ -721,7 +718,6 @@ namespace 联网
         /// </summary>
         public static bool IsAllUrlOnly(List<DosHttpRequest> dosHttpRequestList)
         {
-            bool ret = true;
             if (dosHttpRequestList == null || dosHttpRequestList.Count == 0)
             {
                 return false;
@@ -733,7 +729,7 @@ namespace 联网
                     return false;
                 }
             }
-            return ret;
+            return true;
         }
 
         /// <summary>
@@ -741,7 +737,6 @@ namespace 联网
         /// </summary>
         public static bool IsAllUrlWebView(List<DosHttpRequest> dosHttpRequestList)
         {
-            bool ret = true;
             if (dosHttpRequestList == null || dosHttpRequestList.Count == 0)
             {
                 return false;
@@ -754,7 +749,7 @@ namespace 联网
                     return false;
                 }
             }
-            return ret;
+            return true;
         }
 
         /// <summary>
