@@ -43,9 +43,9 @@ namespace 联网 {
 
         public HttpResponse(int httpStatusCode, String returnType) : this() {
             this.httpStatusCode = httpStatusCode;
-            HttpReturnTypeEnum rcte = HttpReturnTypeEnum.toHttpReturnTypeEnum(returnType);
-            if (rcte != null) {
-                this.returnType = rcte.getHttpReturnType();
+            HttpReturnTypeEnum returnTypeEnum = HttpReturnTypeEnum.toHttpReturnTypeEnum(returnType);
+            if (returnTypeEnum != null) {
+                this.returnType = returnTypeEnum.getHttpReturnType();
             }
         }
 
@@ -67,17 +67,17 @@ namespace 联网 {
         /// </summary>
         public void setReturnType(String returnType) {
             // response,json,xml,text,file,base64,byteArr,inputStream;
-            HttpReturnTypeEnum rcte = HttpReturnTypeEnum.toHttpReturnTypeEnum(returnType);
-            if (rcte != null) {
-                this.returnType = rcte.getHttpReturnType();
+            HttpReturnTypeEnum returnTypeEnum = HttpReturnTypeEnum.toHttpReturnTypeEnum(returnType);
+            if (returnTypeEnum != null) {
+                this.returnType = returnTypeEnum.getHttpReturnType();
             }
         }
 
         public void setReturnType(String returnType, HttpReturnTypeEnum defaultValue) {
             // response,json,xml,text,file,base64,byteArr,inputStream;
-            HttpReturnTypeEnum rcte = HttpReturnTypeEnum.toHttpReturnTypeEnum(returnType);
-            if (rcte != null) {
-                this.returnType = rcte.getHttpReturnType();
+            HttpReturnTypeEnum returnTypeEnum = HttpReturnTypeEnum.toHttpReturnTypeEnum(returnType);
+            if (returnTypeEnum != null) {
+                this.returnType = returnTypeEnum.getHttpReturnType();
             } else {
                 this.returnType = defaultValue.getHttpReturnType();
             }
@@ -219,10 +219,10 @@ namespace 联网 {
         /// </summary>
         public string getContentType() {
             string contentType = null;
-            List<string> conttype = HttpHeaderUtil.getHeader<List<string>>(responseHeaders, HttpHeaders.CONTENT_TYPE);
-            int conttypeLen = conttype == null ? -1 : conttype.Count;
-            if (conttypeLen > 0) {
-                contentType = conttype[conttypeLen - 1];
+            List<string> contentTypes = HttpHeaderUtil.getHeader<List<string>>(responseHeaders, HttpHeaders.CONTENT_TYPE);
+            int contentTypeCount = contentTypes == null ? -1 : contentTypes.Count;
+            if (contentTypeCount > 0) {
+                contentType = contentTypes[contentTypeCount - 1];
             }
             return contentType;
         }
