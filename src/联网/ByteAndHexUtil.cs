@@ -127,9 +127,9 @@ namespace 联网 {
 	 */
         public static String asciiCharsToHexs(String asciiChars, String charsetName) {
             // A blank name gives a null Encoding here; the overload called next then uses UTF-8.
-            Encoding cs = (string.IsNullOrWhiteSpace(charsetName)) ? null
+            Encoding charset = (string.IsNullOrWhiteSpace(charsetName)) ? null
                     : Encoding.GetEncoding(charsetName);
-            return asciiCharsToHexs(asciiChars, cs);
+            return asciiCharsToHexs(asciiChars, charset);
         }
 
         /*

@@ -62,7 +62,7 @@ namespace 联网
 							// Duplicate keys keep the value already stored.
 							if (!urlDic.ContainsKey(key))
 							{
-								urlDic.Add(obj["key"].ToString(), obj["value"].ToString());
+								urlDic.Add(key, obj["value"].ToString());
 							}
 						}
 					}

@@ -41,18 +41,18 @@ namespace 联网
 		public static String get(Dictionary<string, Object> urlNameValueMap, String key)
 		{
 			String value = null;
-			Object valueO = getObject(urlNameValueMap, key);
+			Object valueObject = getObject(urlNameValueMap, key);
 
 			// Values may be a single string or a list from a repeated parameter; for a list only
 			// the first entry counts, and an empty list gives null.
-			if (valueO is string)
+			if (valueObject is string)
 			{
-				return (String)valueO;
+				return (String)valueObject;
 			}
-			if (valueO is List<string>)
+			if (valueObject is List<string>)
 			{
-				List<string> valueS = (List<string>)valueO;
-				value = valueS.Count <= 0 ? null : valueS[0];
+				List<string> values = (List<string>)valueObject;
+				value = values.Count <= 0 ? null : values[0];
 			}
 			return value;
 		}

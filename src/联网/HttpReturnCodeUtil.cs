@@ -743,8 +743,8 @@ namespace 联网
 			if (codePoint > 0xffff) {
 				return "\\u" + hex(codePoint);
 			} else {
-				String hex1 = "000" + hex(codePoint);
-				return "\\u" + hex1.Substring(hex1.Length - 4);
+				String padded = "000" + hex(codePoint);
+				return "\\u" + padded.Substring(padded.Length - 4);
 			}
 		}
 		
