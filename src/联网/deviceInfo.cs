@@ -67,21 +67,21 @@ namespace 联网 {
         public static string GetDeviceId()
         {
             long curUtcSecond;
-            string diGUID1, diGUID;
-            DateTime localDate;
-            localDate = DateTime.Now.ToUniversalTime();
-            curUtcSecond = (localDate.Ticks - 621355968000000000L) / 10000000L;
-            diGUID1 = System.Guid.NewGuid().ToString().Replace("-", "");
+            string guid, diGUID;
+            DateTime utcNow;
+            utcNow = DateTime.Now.ToUniversalTime();
+            curUtcSecond = (utcNow.Ticks - 621355968000000000L) / 10000000L;
+            guid = System.Guid.NewGuid().ToString().Replace("-", "");
             // The current Unix second and a random GUID are hashed together, so each run of the
             // process gets a new id.
-            diGUID = getSha256str(curUtcSecond + diGUID1);
+            diGUID = getSha256str(curUtcSecond + guid);
             // 56 hex characters, plus the 8 check characters below, make a 64-character id. The
             // last 8 are a SHA-256 of the first 56 and the salt.
             diGUID = diGUID.Substring(0, 56).ToLower();
-            string diGUID2 = getSha256str(diGUID + DEVICE_ID_SALT);
-            diGUID2 = diGUID2.Substring(0, 8).ToLower();
+            string checkChars = getSha256str(diGUID + DEVICE_ID_SALT);
+            checkChars = checkChars.Substring(0, 8).ToLower();
 
-            return diGUID + diGUID2;
+            return diGUID + checkChars;
 
 
         }
