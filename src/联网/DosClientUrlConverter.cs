@@ -109,16 +109,16 @@ namespace 联网
         /// Left-pads to a width of 3 with spaces. For example, 7 gives "  7" and -5 gives " -5",
         /// while 1234 is returned unchanged.
         /// </summary>
-        public string str_formate(int number, int count)
+        public string strFormat(int number, int count)
         {
-            string bs = "          ";
-            string ss = number.ToString();
-            if (ss.Length < 3)
+            string spaces = "          ";
+            string text = number.ToString();
+            if (text.Length < 3)
             {
-                ss = bs.Substring(0, 3 - ss.Length) + ss;
+                text = spaces.Substring(0, 3 - text.Length) + text;
             }
 
-            return ss;
+            return text;
         }
 
 
