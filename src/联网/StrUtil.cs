@@ -280,10 +280,10 @@ namespace 联网
             {
                 return s;
             }
-            int number = s.First();
+            int firstChar = s.First();
             // Only ASCII 'a'..'z' (97..122) are raised, so accented or non-Latin first letters
             // stay unchanged.
-            if (number > 96 && number < 123)
+            if (firstChar > 96 && firstChar < 123)
             {
                 return s.First().ToString().ToUpper() + s.Substring(1);
             }
@@ -301,9 +301,9 @@ namespace 联网
             {
                 return s;
             }
-            int number = s.First();
+            int firstChar = s.First();
             // Only ASCII 'A'..'Z' (65..90) are lowered.
-            if (number > 64 && number < 91)
+            if (firstChar > 64 && firstChar < 91)
             {
                 return s.First().ToString().ToLower() + s.Substring(1);
             }
@@ -645,8 +645,8 @@ namespace 联网
                 // be longer than afterFormatLength.
                 return str.Substring(0, afterFormatLength);
             }
-            int idx = afterFormatLength - str.Length;
-            for (int i = 0; i < idx; i++)
+            int paddingCount = afterFormatLength - str.Length;
+            for (int i = 0; i < paddingCount; i++)
             {
                 strbuilder.Append(padding);
             }
