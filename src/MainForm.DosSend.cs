@@ -57,10 +57,10 @@ namespace 防盗编程器
                     return HttpReturnCodeUtil.PARAMETER_FORMAT_ERROR.ToJsonStr("returnFilePath Format Error: " + dosHttpRequest.getReturnFilePath());
                 }
                 string serialNum = accessIdAndSignKeyInfo.getSerialNum();
-                string extra = "";
-                string fingerPrint = "";
-                bool byTimeStamp = true;
-                HttpRequest httpRequest = HttpRequestAndDosHttpRequestUtil.toHttpRequest(dosHttpRequest, byTimeStamp, diagnosticOnlineUrl, serialNum, extra, fingerPrint, accessIdAndSignKeyInfo);
+                string apkCode = "";
+                string apkVersion = "";
+                bool restful = true;
+                HttpRequest httpRequest = HttpRequestAndDosHttpRequestUtil.toHttpRequest(dosHttpRequest, restful, diagnosticOnlineUrl, serialNum, apkCode, apkVersion, accessIdAndSignKeyInfo);
                 // URL_ONLY answers with the built address in a one-element "data" array and sends
                 // nothing.
                 if (DosRequestTypeEnum.URL_ONLY.getRequestType().Equals(dosHttpRequest.getRequestType(), StringComparison.OrdinalIgnoreCase))
